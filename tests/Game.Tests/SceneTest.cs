@@ -1,0 +1,51 @@
+using UnityEngine;
+
+/// <summary>
+/// A fresh scene for each test, built as the game's scenes join their objects: the stand-in's
+/// wiring, frames, key presses and trigger messages.
+/// </summary>
+public abstract class SceneTest
+{
+    protected readonly AudioSource sound;
+    protected readonly GameObject player;
+
+    protected SceneTest()
+    {
+        Host.Reset();
+        // Every cue sound the scripts link to (AudioPlay) is this one object.
+        sound = new GameObject("sound").AddComponent<AudioSource>();
+        sound.gameObject.AddComponent<AudioPlay>();
+        player = new GameObject("Player") { tag = "Player" };
+        player.AddComponent<CharacterController>();
+        player.AddComponent<PlayerMove>();
+    }
+
+    protected static T Make<T>(string name = null) where T : Component, new()
+    {
+        T component = new GameObject(name ?? typeof(T).Name).AddComponent<T>();
+        Host.Wire(component);
+        return component;
+    }
+
+    protected static void Frames(int count, float deltaTime = 0.1f)
+    {
+        Time.deltaTime = deltaTime;
+        for (int i = 0; i < count; i++)
+        {
+            Host.Frame();
+        }
+    }
+
+    /// <summary>A key pressed while the player stands in the target's trigger.</summary>
+    protected void Press(Component target, KeyCode key = KeyCode.J)
+    {
+        Input.keysDown.Add(key);
+        target.gameObject.SendMessage("OnTriggerStay", player.GetComponent<CharacterController>());
+        Input.keysDown.Clear();
+    }
+
+    protected void Enter(Component target)
+    {
+        target.gameObject.SendMessage("OnTriggerEnter", player.GetComponent<CharacterController>());
+    }
+}
