@@ -39,9 +39,6 @@ public class BigMap2 : MonoBehaviour {
             //第2点刚开始接触屏幕, 只记录，不作处理
             if (newTouch2.phase == TouchPhase.Began)
             {
-                // The old touches are stored only when the second finger lands, so every later
-                // frame measures against the gesture's start. For example, fingers 200 px wider
-                // than at the start add 2 to the scale on each frame they are held.
                 oldTouch2 = newTouch2;
                 oldTouch1 = newTouch1;
                 return;
@@ -67,6 +64,10 @@ public class BigMap2 : MonoBehaviour {
             {
                 transform.localScale = scaleFactor2;
             }
+
+            // Each frame compares with the frame before it.
+            oldTouch1 = newTouch1;
+            oldTouch2 = newTouch2;
         }
     }
 }

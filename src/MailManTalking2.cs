@@ -231,8 +231,8 @@ public class MailManTalking2 : MonoBehaviour {
 	
 	public void DealOK(){
 		if (talkPlane.active ) {
-			// Only count01 is taken here; nothing in this method adds the 3 herbs.
 			gameNumber.count01 -= 40;
+			gameNumber.countE += 3;
 			mailManTalkLabel.text = "拯救公主，从此走上人生巅峰。";
 			mailManNumber += 1;
 			uiSetting.CloseDeal();

@@ -256,8 +256,7 @@ public class ShrineTalking : MonoBehaviour
 
 		/// <summary>
 		/// Button-driven copy of the J-key path. Unlike OnTriggerStay, deal steps here (4, 10, 22,
-		/// 28) close the deal and step back one instead of waiting for a choice; 16 closes without
-		/// moving.
+		/// 28) close the deal and step back one instead of waiting for a choice.
 		/// </summary>
 		public void UIShrineTalk ()
 		{
@@ -336,11 +335,9 @@ public class ShrineTalking : MonoBehaviour
 						}
 				} else if (shrineNumber == 16) {
 						ShrineNoTalk ();
+						shrineNumber--;
 				} else if (shrineNumber == 17) {
 						ShrineNoTalk ();
-						// Net change from 17 is +2, landing on 19, whereas the key path moves 17
-						// to 20.
-						shrineNumber--;
 						shrineTalkLabel.text = "如果您喜欢我的话，尽情打赏我吧。";
 						shrineNumber += 3;
 				} else if (shrineNumber == 19) {

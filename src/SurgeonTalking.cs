@@ -88,12 +88,12 @@ public class SurgeonTalking : MonoBehaviour {
 			else if (Input.GetKeyDown (KeyCode.J) && surgeonNumber == 6) {
 				SurgeonTalk ();
 				surgeonTalkLabel.text = "非常感谢你，我一定会迎娶公主的！";
-				// The two ifs are not chained. For judgeNumber 9–15 the first sets 9, and then the
-				// else of the second adds one, giving 10 rather than 9.
+				// judgeNumber 9 to 15 leads to the warning line at 9; 16 or more leads to state 11;
+				// anything lower steps on to 7.
 				if (judge.judgeNumber >= 9 && judge.judgeNumber <= 15) {
 					surgeonNumber = 9;
 				}
-				if (judge.judgeNumber >= 16) {
+				else if (judge.judgeNumber >= 16) {
 					surgeonNumber = 11;
 				} else {
 					surgeonNumber ++;
@@ -214,7 +214,7 @@ public class SurgeonTalking : MonoBehaviour {
 			if (judge.judgeNumber >= 9 && judge.judgeNumber <= 15) {
 				surgeonNumber = 9;
 			}
-			if (judge.judgeNumber >= 16) {
+			else if (judge.judgeNumber >= 16) {
 				surgeonNumber = 11;
 			} else {
 				surgeonNumber ++;

@@ -36,12 +36,15 @@ public abstract class SceneTest
         }
     }
 
-    /// <summary>A key pressed while the player stands in the target's trigger.</summary>
-    protected void Press(Component target, KeyCode key = KeyCode.J)
+    /// <summary>A key pressed, once or more, while the player stands in the target's trigger.</summary>
+    protected void Press(Component target, KeyCode key = KeyCode.J, int times = 1)
     {
-        Input.keysDown.Add(key);
-        target.gameObject.SendMessage("OnTriggerStay", player.GetComponent<CharacterController>());
-        Input.keysDown.Clear();
+        for (int i = 0; i < times; i++)
+        {
+            Input.keysDown.Add(key);
+            target.gameObject.SendMessage("OnTriggerStay", player.GetComponent<CharacterController>());
+            Input.keysDown.Clear();
+        }
     }
 
     protected void Enter(Component target)
