@@ -47,8 +47,8 @@ namespace UnityEngine
     public static class Screen
     {
         /// <summary>Host: screen size in pixels.</summary>
-        public static int width { get; set; } = 1280;
-        public static int height { get; set; } = 720;
+        public static int width { get; set; }
+        public static int height { get; set; }
     }
 
     public static class Application

@@ -19,6 +19,8 @@ namespace UnityEngine
             Input.touches.Clear();
             Application.Reset();
             Time.deltaTime = 0;
+            Screen.width = 1280;
+            Screen.height = 720;
         }
 
         /// <summary>

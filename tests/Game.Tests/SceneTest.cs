@@ -12,6 +12,7 @@ public abstract class SceneTest
     protected SceneTest()
     {
         Host.Reset();
+        JoyStick.h = JoyStick.v = 0;
         // Every cue sound the scripts link to (AudioPlay) is this one object.
         sound = new GameObject("sound").AddComponent<AudioSource>();
         sound.gameObject.AddComponent<AudioPlay>();
