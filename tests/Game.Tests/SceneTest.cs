@@ -28,6 +28,16 @@ public abstract class SceneTest
         return component;
     }
 
+    /// <summary>The player wears the one look of the scene's Dress.</summary>
+    protected PlayerDress Dressed()
+    {
+        Dress dress = Make<Dress>();
+        dress.headMeshArray = dress.leftMeshArray = dress.rightMeshArray = dress.bodyMeshArray = new[] { new Mesh() };
+        PlayerDress worn = player.AddComponent<PlayerDress>();
+        Host.Wire(worn);
+        return worn;
+    }
+
     protected static void Frames(int count, float deltaTime = 0.1f)
     {
         Time.deltaTime = deltaTime;
