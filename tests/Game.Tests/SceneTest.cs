@@ -58,6 +58,22 @@ public abstract class SceneTest
         }
     }
 
+    protected static void Times(int count, System.Action tap)
+    {
+        for (int i = 0; i < count; i++)
+        {
+            tap();
+        }
+    }
+
+    /// <summary>A villager wired as its scene wires it, with the player in its trigger.</summary>
+    protected T Villager<T>() where T : Component, new()
+    {
+        T villager = Make<T>();
+        Enter(villager);
+        return villager;
+    }
+
     protected void Enter(Component target)
     {
         target.gameObject.SendMessage("OnTriggerEnter", player.GetComponent<CharacterController>());
