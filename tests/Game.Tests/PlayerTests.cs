@@ -8,7 +8,7 @@ public class PlayerTests : SceneTest
     public void JoystickMovesThePlayerWithinItsRangeAndRecentresOnRelease()
     {
         JoyStick stick = Make<JoyStick>();
-        UICamera.lastTouchPosition = new Vector2(stick.x + 300, stick.y);
+        UICamera.lastTouchPosition = new Vector2(stick.x + 190, stick.y);
         stick.gameObject.SendMessage("OnPress", true);
         Frames(1);
         Assert.Equal((180f, 1.2f, 0f), (stick.button.localPosition.x, JoyStick.h, JoyStick.v));

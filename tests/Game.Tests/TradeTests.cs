@@ -1,9 +1,126 @@
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 /// <summary>Jobs 33, 38, 39: trades through the deal panel.</summary>
 public class TradeTests : SceneTest
 {
+    [Theory]
+    [InlineData(typeof(CrazyTalking), "crazy", "UICrazyTalk", "DealOK", "countA 5 countD 5", "countE 4")]
+    [InlineData(typeof(GreenIdolTalking), "greenIdol", "UIGreenIdolTalk", "DealOK", "countB 4 countF 5", "countC 4")]
+    [InlineData(typeof(PainterTalking), "painter", "UIPainterTalk", "DealOK", "countA 3 countB 4", "countC 3")]
+    [InlineData(typeof(PinkIdolTalking), "pinkIdol", "UIPinkIdolTalk", "DealOK", "countFlower 1", "countC 3")]
+    [InlineData(typeof(PriestTalking2), "priest", "UIPriestTalk", "DealOK", "countD 5 countF 4", "countE 4")]
+    [InlineData(typeof(MaidTalking2), "maid", "UIMaidTalk2", "DealOK", "countD 6 countF 4", "countE 3")]
+    [InlineData(typeof(ShrineTalking2), "shrine", "UIShrineTalk", "DealOK", "countD 4 countF 4", "countFlower 1")]
+    [InlineData(typeof(WizardTalking), "wizard", "UIWizardTalk", "DealOK", "count01 30", "countE 3")]
+    [InlineData(typeof(OrdinaryTalking), "ordinary", "UIOrdinaryTalk", "DealOK", "count01 30", "")]
+    [InlineData(typeof(SurgeonTalking), "surgeon", "UISurgeonTalk", "SurgeonDealOK", "countB 5 countD 3", "countE 5")]
+    [InlineData(typeof(ScienceTalking), "science", "UIScenceTalk", "ScienceDealOK", "countA 5 countB 7", "countC 5")]
+    [InlineData(typeof(DinoTrebleTalking), "dinoTreble", "UIDinoTrebleTalk", "DealOK", "countFish 1", "countE 4")]
+    public void TradesThroughTheDealPanel(System.Type type, string name, string tap, string dealOK, string price, string goods)
+    {
+        var villager = (Component)new GameObject(name).AddComponent(type);
+        Host.Wire(villager);
+        GameNumber game = (GameNumber)type.GetField("gameNumber").GetValue(villager);
+        GameObject deal = ((UISetting)type.GetField("uiSetting").GetValue(villager)).UIDeal;
+        FieldInfo number = type.GetField(name + "Number");
+        deal.SetActive(false);
+        Enter(villager);
+
+        // One short of the price: the offer steps back and the panel never opens.
+        Stock(game, price, -1);
+        Press(villager, KeyCode.J, 8);
+        Assert.False(deal.activeSelf);
+
+        Stock(game, price, 0);
+        for (int i = 0; i < 8 && !deal.activeSelf; i++)
+        {
+            Press(villager);
+        }
+        int offered = (int)number.GetValue(villager);
+        Press(villager, KeyCode.Space);
+        Assert.False(deal.activeSelf);
+        Assert.Equal(Count(price), Count(price, game));
+
+        number.SetValue(villager, offered - 1);
+        Press(villager);
+        Assert.True(deal.activeSelf);
+        Press(villager);
+        Assert.Equal((0, Count(goods)), (Count(price, game), Count(goods, game)));
+        Assert.False(deal.activeSelf);
+
+        number.SetValue(villager, 0);
+        Stock(game, price, 0);
+        for (int i = 0; i < 8 && !deal.activeSelf; i++)
+        {
+            type.GetMethod(tap).Invoke(villager, null);
+        }
+        type.GetMethod(dealOK).Invoke(villager, null);
+        Assert.Equal((0, 2 * Count(goods)), (Count(price, game), Count(goods, game)));
+    }
+
+    /// <summary>Sets each counter of the list ("countA 5 countD 5") to its amount plus more.</summary>
+    private static void Stock(GameNumber game, string list, int more)
+    {
+        string[] words = list.Split(' ');
+        for (int i = 0; i < words.Length; i += 2)
+        {
+            typeof(GameNumber).GetField(words[i]).SetValue(game, int.Parse(words[i + 1]) + more);
+        }
+    }
+
+    /// <summary>The sum of the list's amounts, or with a game, of its counters.</summary>
+    private static int Count(string list, GameNumber game = null)
+    {
+        string[] words = list.Split(' ', System.StringSplitOptions.RemoveEmptyEntries);
+        int sum = 0;
+        for (int i = 0; i < words.Length; i += 2)
+        {
+            sum += game == null ? int.Parse(words[i + 1]) : (int)typeof(GameNumber).GetField(words[i]).GetValue(game);
+        }
+        return sum;
+    }
+
+    [Fact]
+    public void NimbleOffersThreeDealsOnceEach()
+    {
+        NimbleTalking nimble = Villager<NimbleTalking>();
+        GameNumber game = nimble.gameNumber;
+        (game.countD, game.countF, game.count01, game.countA, game.countB) = (6, 6, 60, 4, 4);
+        Press(nimble, KeyCode.J, 4);
+        Assert.True(nimble.dealMenu.activeSelf);
+        nimble.NimbleDeal01();
+        nimble.NimbleDeal01();
+        nimble.NimbleDeal02();
+        nimble.NimbleDeal03();
+        Assert.Equal((3, 3, 30, 2, 2, 6, 2), (game.countD, game.countF, game.count01, game.countA, game.countB, game.countC, game.countE));
+        Assert.Equal((false, true), (nimble.dealButton01.activeSelf, nimble.dealNoButton01.activeSelf));
+        Press(nimble);
+        Assert.Equal(("我这没有你需要的了，加油", 6, false), (nimble.nimbleTalkLabel.text, nimble.nimbleNumber, nimble.dealMenu.activeSelf));
+
+        nimble.nimbleNumber = 0;
+        Times(3, nimble.UINimbleTalk);
+        Assert.True(nimble.dealMenu.activeSelf);
+    }
+
+    [Fact]
+    public void ShrineKeyPathTakesFiveTipsThenGivesThreePeonies()
+    {
+        ShrineTalking shrine = Villager<ShrineTalking>();
+        shrine.gameNumber.count01 = 50;
+        for (int press = 0; press < 40 && shrine.gameNumber.countC == 0; press++)
+        {
+            Press(shrine);
+        }
+        Assert.Equal((0, 3, 32), (shrine.gameNumber.count01, shrine.gameNumber.countC, shrine.shrineNumber));
+        Press(shrine);
+        Assert.Equal("感谢您一直对我的支持！", shrine.shrineTalkLabel.text);
+        shrine.shrineNumber = 3;
+        shrine.gameNumber.count01 = 9;
+        Press(shrine);
+        Assert.Equal(2, shrine.shrineNumber);
+    }
     [Fact]
     public void MailManSellsThreeLiliesForFortyCrystals()
     {
