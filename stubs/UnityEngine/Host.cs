@@ -49,7 +49,7 @@ namespace UnityEngine
         {
             return GameObject.scene.Where(go => go.activeInHierarchy)
                 .SelectMany(go => go.components.OfType<MonoBehaviour>())
-                .Where(b => b.enabled && b.gameObject.activeInHierarchy && GameObject.scene.Contains(b.gameObject))
+                .Where(b => b.enabled)
                 .ToArray();
         }
 
