@@ -16,8 +16,7 @@ public class DialogueTests : SceneTest
     [InlineData(typeof(SoldierTalking), "soldier", "UISoliderTalk", "国王塔暂不开放，闲人免进。", 10, "欢迎光临国王塔。")]
     public void TalksByKeyAndByButton(System.Type type, string name, string tap, string firstLine, int state, string stateLine)
     {
-        var villager = (Component)new GameObject(name).AddComponent(type);
-        Host.Wire(villager);
+        Component villager = Make(type, name);
         FieldInfo number = type.GetField(name + "Number");
         var label = (UILabel)type.GetField(name + "TalkLabel").GetValue(villager);
         var box = (GameObject)type.GetField(name + "Talk").GetValue(villager);

@@ -23,7 +23,13 @@ public abstract class SceneTest
 
     protected static T Make<T>(string name = null) where T : Component, new()
     {
-        T component = new GameObject(name ?? typeof(T).Name).AddComponent<T>();
+        return (T)Make(typeof(T), name ?? typeof(T).Name);
+    }
+
+    /// <summary>An object with a component of the type, wired as its scene wires it.</summary>
+    protected static Component Make(System.Type type, string name)
+    {
+        Component component = new GameObject(name).AddComponent(type);
         Host.Wire(component);
         return component;
     }

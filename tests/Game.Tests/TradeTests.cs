@@ -20,8 +20,7 @@ public class TradeTests : SceneTest
     [InlineData(typeof(DinoTrebleTalking), "dinoTreble", "UIDinoTrebleTalk", "DealOK", "countFish 1", "countE 4")]
     public void TradesThroughTheDealPanel(System.Type type, string name, string tap, string dealOK, string price, string goods)
     {
-        var villager = (Component)new GameObject(name).AddComponent(type);
-        Host.Wire(villager);
+        Component villager = Make(type, name);
         GameNumber game = (GameNumber)type.GetField("gameNumber").GetValue(villager);
         GameObject deal = ((UISetting)type.GetField("uiSetting").GetValue(villager)).UIDeal;
         FieldInfo number = type.GetField(name + "Number");
