@@ -68,6 +68,8 @@ JoyStick joystick = Make<JoyStick>("joystick");
 Talking chief = Make<Talking>("chief");
 GameCount crystal = Make<GameCount>("crystal");
 UISetting setting = Make<UISetting>("setting");
+// The flower girl's rescue (J, as the chief's lines) starts later in the story.
+setting.flowerGirl.SetActive(false);
 Host.Frame();
 Console.WriteLine($"Scene 4, village: the player wears {dress.headRender.sharedMesh.name}");
 
@@ -85,8 +87,7 @@ chief.gameObject.SendMessage("OnTriggerEnter", body);
 for (int i = 0; i < 4; i++)
 {
     Input.keysDown.Add(KeyCode.J);
-    chief.gameObject.SendMessage("OnTriggerStay", body);
-    Input.keysDown.Clear();
+    Host.Frame();
     Console.WriteLine($"Scene 4, village chief (J): box shown {chief.judgeTalk.activeSelf}: {chief.judgeTalkLabel.text}");
 }
 

@@ -10,6 +10,9 @@ public class AngleTalking : MonoBehaviour {
     public int angleNumber;
     public UILabel angleTalkLabel;
 
+    // Set while the player stands in the trigger; the keys are read once a frame in Update.
+    bool playerIn;
+
     /// <summary>
     /// Entering the trigger only shows the talk prompt. Dialogue still needs a J press.
     /// </summary>
@@ -17,6 +20,7 @@ public class AngleTalking : MonoBehaviour {
     {
         if (e.gameObject.tag == "Player")
         {
+            playerIn = true;
             talkPlane.SetActive(true);
         }
     }
@@ -25,6 +29,7 @@ public class AngleTalking : MonoBehaviour {
     {
         if (a.gameObject.tag == "Player")
         {
+            playerIn = false;
             talkPlane.SetActive(false);
             // Leaving the trigger hides the bubble but keeps the counter, so the conversation
             // resumes where it stopped.
@@ -32,9 +37,9 @@ public class AngleTalking : MonoBehaviour {
         }
     }
 
-    void OnTriggerStay(Collider a)
+    void Update()
     {
-        if (a.gameObject.tag == "Player")
+        if (playerIn)
         {
             if (Input.GetKeyDown(KeyCode.J) && angleNumber == 0)
             {

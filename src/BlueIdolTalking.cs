@@ -14,10 +14,14 @@ public class BlueIdolTalking : MonoBehaviour {
     public AudioPlay audioPlay;
     public BlueIdolTalking2 blueIdol;
 
+    // Set while the player stands in the trigger; the keys are read once a frame in Update.
+    bool playerIn;
+
     void OnTriggerEnter(Collider e)
     {
         if (e.gameObject.tag == "Player")
         {
+            playerIn = true;
             talkPlane.SetActive(true);
         }
     }
@@ -26,14 +30,15 @@ public class BlueIdolTalking : MonoBehaviour {
     {
         if (a.gameObject.tag == "Player")
         {
+            playerIn = false;
             talkPlane.SetActive(false);
             BlueIdolNoTalk();
         }
     }
 
-    void OnTriggerStay(Collider a)
+    void Update()
     {
-        if (a.gameObject.tag == "Player")
+        if (playerIn)
         {
             if (Input.GetKeyDown(KeyCode.J) && blueIdolNumber == 0)
             {

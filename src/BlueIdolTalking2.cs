@@ -13,10 +13,14 @@ public class BlueIdolTalking2 : MonoBehaviour {
     public AudioPlay audioPlay;
     public BlueIdolTalking blueIdol;
 
+    // Set while the player stands in the trigger; the keys are read once a frame in Update.
+    bool playerIn;
+
     void OnTriggerEnter(Collider e)
     {
         if (e.gameObject.tag == "Player")
         {
+            playerIn = true;
             talkPlane.SetActive(true);
         }
     }
@@ -25,14 +29,15 @@ public class BlueIdolTalking2 : MonoBehaviour {
     {
         if (a.gameObject.tag == "Player")
         {
+            playerIn = false;
             talkPlane.SetActive(false);
             BlueIdolNoTalk();
         }
     }
 
-    void OnTriggerStay(Collider a)
+    void Update()
     {
-        if (a.gameObject.tag == "Player")
+        if (playerIn)
         {
             if (Input.GetKeyDown(KeyCode.J) && blueIdolNumber == 0)
             {

@@ -10,10 +10,14 @@ public class ChefTalking : MonoBehaviour {
     public int chefNumber;
     public UILabel chefTalkLabel;
 
+    // Set while the player stands in the trigger; the keys are read once a frame in Update.
+    bool playerIn;
+
     void OnTriggerEnter(Collider e)
     {
         if (e.gameObject.tag == "Player")
         {
+            playerIn = true;
             talkPlane.SetActive(true);
         }
     }
@@ -22,14 +26,15 @@ public class ChefTalking : MonoBehaviour {
     {
         if (a.gameObject.tag == "Player")
         {
+            playerIn = false;
             talkPlane.SetActive(false);
             ChefNoTalk();
         }
     }
 
-    void OnTriggerStay(Collider a)
+    void Update()
     {
-        if (a.gameObject.tag == "Player")
+        if (playerIn)
         {
             // At 0 the bubble opens with the label's existing text.
             if (Input.GetKeyDown(KeyCode.J) && chefNumber == 0)

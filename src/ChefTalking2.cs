@@ -14,21 +14,26 @@ public class ChefTalking2 : MonoBehaviour {
 	public AudioPlay audioPlay;
 	public PirateTalking pirate;
 
+	// Set while the player stands in the trigger; the keys are read once a frame in Update.
+	bool playerIn;
+
 	void OnTriggerEnter(Collider e){
 		if(e.gameObject.tag == "Player"){
+			playerIn = true;
 			talkPlane.SetActive(true);
 		}
 	}
 	
 	void OnTriggerExit(Collider a){
 		if(a.gameObject.tag =="Player"){
+			playerIn = false;
 			talkPlane.SetActive(false);
 			ChefNoTalk();
 		}
 	}
 	
-	void OnTriggerStay(Collider a){
-		if(a.gameObject.tag =="Player"){
+	void Update(){
+		if(playerIn){
 			// Only one branch runs per frame because the key test repeats in every condition, so
 			// one press moves exactly one step.
 			if(Input.GetKeyDown(KeyCode.J) && chefNumber == 0){

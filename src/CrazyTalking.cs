@@ -13,21 +13,26 @@ public class CrazyTalking : MonoBehaviour {
 	public UISetting uiSetting;
 	public GameNumber gameNumber;
 
+	// Set while the player stands in the trigger; the keys are read once a frame in Update.
+	bool playerIn;
+
 	void OnTriggerEnter(Collider e){
 		if(e.gameObject.tag == "Player"){
+			playerIn = true;
 			talkPlane.SetActive(true);
 		}
 	}
 	
 	void OnTriggerExit(Collider a){
 		if(a.gameObject.tag =="Player"){
+			playerIn = false;
 			talkPlane.SetActive(false);
 			CrazyNoTalk();
 		}
 	}
 	
-	void OnTriggerStay(Collider a){
-		if(a.gameObject.tag =="Player"){
+	void Update(){
+		if(playerIn){
 			if(Input.GetKeyDown(KeyCode.J) && crazyNumber == 0){
 				CrazyTalk();
 				crazyNumber ++;

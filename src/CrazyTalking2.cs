@@ -25,14 +25,19 @@ public class CrazyTalking2 : MonoBehaviour {
 	public AudioPlay deal;
 	public GameObject samurai;
 
+	// Set while the player stands in the trigger; the keys are read once a frame in Update.
+	bool playerIn;
+
 	void OnTriggerEnter(Collider e){
 		if(e.gameObject.tag == "Player"){
+			playerIn = true;
 			talkPlane.SetActive(true);
 		}
 	}
 	
 	void OnTriggerExit(Collider a){
 		if(a.gameObject.tag =="Player"){
+			playerIn = false;
 			talkPlane.SetActive(false);
 			CrazyNoTalk();
 			// Closing the panel on exit keeps the craft buttons unusable away from the character.
@@ -40,8 +45,8 @@ public class CrazyTalking2 : MonoBehaviour {
 		}
 	}
 	
-	void OnTriggerStay(Collider a){
-		if(a.gameObject.tag =="Player"){
+	void Update(){
+		if(playerIn){
 			if(Input.GetKeyDown(KeyCode.J) && crazyNumber == 0){
 				CrazyTalk();
 				crazyNumber ++;

@@ -18,21 +18,26 @@ public class CrusaderTalking : MonoBehaviour {
 	
 	public GameSave gameSave;
 
+	// Set while the player stands in the trigger; the keys are read once a frame in Update.
+	bool playerIn;
+
 	void OnTriggerEnter(Collider e){
 		if(e.gameObject.tag == "Player"){
+			playerIn = true;
 			talkPlane.SetActive(true);
 		}
 	}
 	
 	void OnTriggerExit(Collider a){
 		if(a.gameObject.tag =="Player"){
+			playerIn = false;
 			talkPlane.SetActive(false);
 			CrusaderNoTalk();
 		}
 	}
 	
-	void OnTriggerStay(Collider a){
-		if(a.gameObject.tag =="Player"){
+	void Update(){
+		if(playerIn){
 			if(Input.GetKeyDown(KeyCode.J) && crusaderNumber == 0){
 				CrusaderTalk();
 				crusaderNumber ++;

@@ -19,6 +19,9 @@ public class DinoTrebleTalking : MonoBehaviour {
 
 
 	
+		// Set while the player stands in the trigger; the keys are read once a frame in Update.
+		bool playerIn;
+
 		/// <summary>
 		/// The talk plane shows only while the player is inside the trigger; DinoTrebleTalk checks
 		/// it before opening the bubble.
@@ -26,6 +29,7 @@ public class DinoTrebleTalking : MonoBehaviour {
 		void OnTriggerEnter (Collider e)
 		{
 				if (e.gameObject.tag == "Player") {
+						playerIn = true;
 						talkPlane.SetActive (true);
 				}
 		}
@@ -33,6 +37,7 @@ public class DinoTrebleTalking : MonoBehaviour {
 		void OnTriggerExit (Collider a)
 	{
 				if (a.gameObject.tag == "Player") {
+						playerIn = false;
 						talkPlane.SetActive (false);
 						// Leaving also closes any open deal window, so a trade cannot be confirmed
 						// from outside the trigger.
@@ -40,9 +45,9 @@ public class DinoTrebleTalking : MonoBehaviour {
 				}
 		}
 
-		void OnTriggerStay (Collider a)
+		void Update()
 	{
-				if (a.gameObject.tag == "Player") {
+				if (playerIn) {
 					if(Input.GetKeyDown(KeyCode.J) && dinoTrebleNumber == 0){
 						
 						DinoTrebleTalk();

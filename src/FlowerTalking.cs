@@ -22,9 +22,13 @@ public class FlowerTalking : MonoBehaviour {
 
 		public AudioPlay audioPlay;
 	
+		// Set while the player stands in the trigger; the keys are read once a frame in Update.
+		bool playerIn;
+
 		void OnTriggerEnter (Collider e)
 		{
 				if (e.gameObject.tag == "Player") {
+						playerIn = true;
 						talkPlane.SetActive (true);
 						
 				}
@@ -33,15 +37,16 @@ public class FlowerTalking : MonoBehaviour {
 		void OnTriggerExit (Collider a)
 	{
 				if (a.gameObject.tag == "Player") {
+						playerIn = false;
 						talkPlane.SetActive (false);
 						FlowerNoTalk ();
 						
 				}
 		}
 
-		void OnTriggerStay (Collider a)
+		void Update()
 	{
-				if (a.gameObject.tag == "Player") {
+				if (playerIn) {
 						if (Input.GetKeyDown (KeyCode.J) && flowerNumber == 0) {
 		
 								FlowerTalk();

@@ -13,11 +13,15 @@ public class GreenIdolTalking : MonoBehaviour {
 	public UISetting uiSetting;
 	public GameNumber gameNumber;
 
+	// Set while the player stands in the trigger; the keys are read once a frame in Update.
+	bool playerIn;
+
 	/// <summary>
 	/// The talk prompt appears only while the player stands inside this trigger.
 	/// </summary>
 	void OnTriggerEnter(Collider e) {
 		if (e.gameObject.tag=="Player") {
+			playerIn = true;
 			talkPlane.SetActive(true);
 		}
 	}
@@ -25,6 +29,7 @@ public class GreenIdolTalking : MonoBehaviour {
 
 	void OnTriggerExit(Collider a) { 
 		if (a.gameObject.tag=="Player") {
+			playerIn = false;
 			talkPlane.SetActive(false);
 			// Leaving the trigger hides the dialogue box and also closes any open trade panel.
 			GreenIdolNoTalk();
@@ -32,8 +37,8 @@ public class GreenIdolTalking : MonoBehaviour {
 	}
 
 
-	void OnTriggerStay(Collider a) { 
-		if (a.gameObject.tag=="Player") {
+	void Update() { 
+		if (playerIn) {
 			// State 0 opens the box with its existing label text and moves to state 1.
 			if(Input.GetKeyDown (KeyCode.J)&&greenIdolNumber==0)
 			{

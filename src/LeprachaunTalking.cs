@@ -11,8 +11,12 @@ public class LeprachaunTalking : MonoBehaviour {
 	public UILabel leprachaunTalkLabel;
 
 
+	// Set while the player stands in the trigger; the keys are read once a frame in Update.
+	bool playerIn;
+
 	void OnTriggerEnter(Collider e) {
 		if (e.gameObject.tag=="Player") {
+			playerIn = true;
 			talkPlane.SetActive(true);
 		}
 	}
@@ -20,14 +24,15 @@ public class LeprachaunTalking : MonoBehaviour {
 	
 	void OnTriggerExit(Collider a) { 
 		if (a.gameObject.tag=="Player") {
+			playerIn = false;
 			talkPlane.SetActive(false);
 			LeprachaunNoTalk();
 		}
 	}
 	
 	
-	void OnTriggerStay(Collider a) { 
-		if (a.gameObject.tag=="Player") {
+	void Update() { 
+		if (playerIn) {
 			// State 0 shows the box with its existing text before any line change.
 			if(Input.GetKeyDown (KeyCode.J)&&leprachaunNumber==0)
 			{

@@ -18,8 +18,12 @@ public class LeprachaunTalking2 : MonoBehaviour {
 	public GameObject leprachaundNoDealButton;
 	public int countNumber;
 
+	// Set while the player stands in the trigger; the keys are read once a frame in Update.
+	bool playerIn;
+
 	void OnTriggerEnter(Collider e) {
 		if (e.gameObject.tag=="Player") {
+			playerIn = true;
 			talkPlane.SetActive(true);
 		}
 	}
@@ -27,6 +31,7 @@ public class LeprachaunTalking2 : MonoBehaviour {
 	
 	void OnTriggerExit(Collider a) { 
 		if (a.gameObject.tag=="Player") {
+			playerIn = false;
 			talkPlane.SetActive(false);
 			LeprachaunNoTalk();
 			// Leaving the trigger also closes the deal panel so it cannot be used from afar.
@@ -35,8 +40,8 @@ public class LeprachaunTalking2 : MonoBehaviour {
 	}
 	
 	
-	void OnTriggerStay(Collider a) { 
-		if (a.gameObject.tag=="Player") {
+	void Update() { 
+		if (playerIn) {
 			if(Input.GetKeyDown (KeyCode.J)&&leprachaunNumber==0)
 			{
 				LeprachaunTalk();

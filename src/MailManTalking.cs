@@ -14,22 +14,27 @@ public class MailManTalking : MonoBehaviour {
 	public  GameNumber gameNumber;
 	public  AudioPlay audioPlay;
 	
+	// Set while the player stands in the trigger; the keys are read once a frame in Update.
+	bool playerIn;
+
 	private void OnTriggerEnter(Collider e) {
 		if (e.gameObject.tag == "Player") {
+			playerIn = true;
 			talkPlane.SetActive (true);
 		}
 	}
 	
 	private void OnTriggerExit(Collider a) {
 		if (a.gameObject.tag == "Player") {
+			playerIn = false;
 			talkPlane.SetActive (false);
 			MailManNoTalk();
 		}
 	}
 	
 	
-	private void OnTriggerStay(Collider a) {
-		if (a.gameObject.tag == "Player") {
+	private void Update() {
+		if (playerIn) {
 			if(Input.GetKeyDown(KeyCode.J) && mailManNumber == 0){
 				MailManTalk();
 				mailManNumber += 1;

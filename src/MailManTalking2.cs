@@ -12,22 +12,27 @@ public class MailManTalking2 : MonoBehaviour {
 	public  UISetting uiSetting;
 	public  GameNumber gameNumber;
 	
+	// Set while the player stands in the trigger; the keys are read once a frame in Update.
+	bool playerIn;
+
 	private void OnTriggerEnter(Collider e) {
 		if (e.gameObject.tag == "Player") {
+			playerIn = true;
 			talkPlane.SetActive (true);
 		}
 	}
 	
 	private void OnTriggerExit(Collider a) {
 		if (a.gameObject.tag == "Player") {
+			playerIn = false;
 			talkPlane.SetActive (false);
 			MailManNoTalk();
 		}
 	}
 	
 	
-	private void OnTriggerStay(Collider a) {
-		if (a.gameObject.tag == "Player") {
+	private void Update() {
+		if (playerIn) {
 			if(Input.GetKeyDown(KeyCode.J) && mailManNumber == 0){
 				MailManTalk();
 				mailManNumber += 1;

@@ -8,21 +8,26 @@ public class MimeTalking : MonoBehaviour {
 	public GameNumber gameNumber;
 	public AudioPlay audioPlay;
 	public NinjaTalking ninja;
+	// Set while the player stands in the trigger; the keys are read once a frame in Update.
+	bool playerIn;
+
 	void OnTriggerEnter (Collider e){
 		if (e.gameObject.tag == "Player") {
+			playerIn = true;
 			talkPlane.SetActive(true);
 		}
 	}
 	//离开代言区域后的判定
 	void OnTriggerExit(Collider a){
 		if (a.gameObject.tag == "Player") {
+			playerIn = false;
 			talkPlane.SetActive(false);
 			MimeNoTalk();
 		}
 	}
 	//在该区域内的判断
-	void OnTriggerStay(Collider a){
-		if (a.gameObject.tag == "Player") {
+	void Update(){
+		if (playerIn) {
 			// Each J press in range advances one step; step 0 just shows the dialog with the
 			// label's current text.
 			if(Input.GetKeyDown(KeyCode.J) &&mimeNumber ==0){

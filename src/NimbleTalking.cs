@@ -38,9 +38,13 @@ public class NimbleTalking : MonoBehaviour
 	
 	public int dealCount03;
 
+	// Set while the player stands in the trigger; the keys are read once a frame in Update.
+	bool playerIn;
+
 	private void OnTriggerEnter (Collider e)
 	{
 		if (e.gameObject.tag == "Player") {
+			playerIn = true;
 			talkPlane.SetActive (true);
 		}
 	}
@@ -48,6 +52,7 @@ public class NimbleTalking : MonoBehaviour
 	private void OnTriggerExit (Collider a)
 	{
 		if (a.gameObject.tag == "Player") {
+			playerIn = false;
 			talkPlane.SetActive (false);
 			// The trade menu closes but nimbleNumber is kept, so a talk left at 4 resumes there on
 			// the next press.
@@ -55,9 +60,9 @@ public class NimbleTalking : MonoBehaviour
 		}
 	}
 	
-	void OnTriggerStay (Collider a)
+	void Update()
 	{
-		if (a.gameObject.tag == "Player") {
+		if (playerIn) {
 			// State 0 only shows the bubble. The label keeps whatever text it already holds.
 			if (Input.GetKeyDown (KeyCode.J) && nimbleNumber == 0) {
 				NimbleTalk ();

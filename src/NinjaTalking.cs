@@ -20,9 +20,13 @@ public class NinjaTalking : MonoBehaviour
 	public AudioPlay audioPlay;
 
 
+	// Set while the player stands in the trigger; the keys are read once a frame in Update.
+	bool playerIn;
+
 	void OnTriggerEnter (Collider e)
 	{
 		if (e.gameObject.tag == "Player") {
+			playerIn = true;
 			talkPlane.SetActive (true);
 		}
 	}
@@ -30,14 +34,15 @@ public class NinjaTalking : MonoBehaviour
 	void OnTriggerExit (Collider a)
 	{
 		if (a.gameObject.tag == "Player") {
+			playerIn = false;
 			talkPlane.SetActive (false);
 			NinjaNoTalk ();
 		}
 	}
 	
-	void OnTriggerStay (Collider a)
+	void Update()
 	{
-		if (a.gameObject.tag == "Player") {
+		if (playerIn) {
 			if (Input.GetKeyDown (KeyCode.J) && ninjaNumber == 0) {
 				NinjaTalk ();
 				ninjaNumber++;

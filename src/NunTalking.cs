@@ -15,10 +15,14 @@ public class NunTalking : MonoBehaviour {
     public GameNumber gameNumber;
     public AudioPlay audioPlay;
 
+    // Set while the player stands in the trigger; the keys are read once a frame in Update.
+    bool playerIn;
+
     private void OnTriggerEnter(Collider e)
     {
         if (e.gameObject.tag== "Player")
         {
+            playerIn = true;
             talkPlane.SetActive(true);
         }
     }
@@ -27,15 +31,16 @@ public class NunTalking : MonoBehaviour {
     {
         if (a.gameObject.tag == "Player")
         {
+            playerIn = false;
             talkPlane.SetActive(false);
             // Leaving hides the bubble but keeps nunNumber, so the talk resumes where it stopped.
             NunNoTalk();
         }
     }
 
-    private void OnTriggerStay(Collider a)
+    private void Update()
     {
-        if (a.gameObject.tag == "Player")
+        if (playerIn)
         {
             // Each branch tests the key itself, so at most one branch runs per press. The first
             // press only opens the bubble, which still shows the label's current text.

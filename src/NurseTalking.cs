@@ -14,10 +14,14 @@ public class NurseTalking : MonoBehaviour {
     public GameNumber gameNumber;
     public AudioPlay audioPlay;
 
+    // Set while the player stands in the trigger; the keys are read once a frame in Update.
+    bool playerIn;
+
     private void OnTriggerEnter(Collider e)
     {
         if (e.gameObject.tag == "Player")
         {
+            playerIn = true;
             talkPlane.SetActive(true);
         }
     }
@@ -26,15 +30,16 @@ public class NurseTalking : MonoBehaviour {
     {
         if (a.gameObject.tag == "Player")
         {
+            playerIn = false;
             talkPlane.SetActive(false);
             // Hiding on exit keeps nurseNumber, so the next visit continues from the same step.
             NurseNoTalk();
         }
     }
 
-    private void OnTriggerStay(Collider a)
+    private void Update()
     {
-        if (a.gameObject.tag == "Player")
+        if (playerIn)
         {
             // The first press only opens the bubble without setting text. Later presses each
             // replace the label.

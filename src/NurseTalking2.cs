@@ -20,10 +20,14 @@ public class NurseTalking2 : MonoBehaviour {
     /// </summary>
     public NurseTalking nurse;
 
+    // Set while the player stands in the trigger; the keys are read once a frame in Update.
+    bool playerIn;
+
     private void OnTriggerEnter(Collider e)
     {
         if (e.gameObject.tag == "Player")
         {
+            playerIn = true;
             talkPlane.SetActive(true);
         }
     }
@@ -32,15 +36,16 @@ public class NurseTalking2 : MonoBehaviour {
     {
         if (a.gameObject.tag == "Player")
         {
+            playerIn = false;
             talkPlane.SetActive(false);
             // Hides the bubble but leaves nurseNumber, so progress is kept between visits.
             NurseNoTalk();
         }
     }
 
-    private void OnTriggerStay(Collider a)
+    private void Update()
     {
-        if (a.gameObject.tag == "Player")
+        if (playerIn)
         {
             // The first press opens the bubble only. Every later press either shows the next line
             // or steps back.

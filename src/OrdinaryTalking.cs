@@ -14,18 +14,23 @@ public class OrdinaryTalking : MonoBehaviour {
 	public UISetting uiSetting;
 	public GameNumber gameNumber;
 
+	// Set while the player stands in the trigger; the keys are read once a frame in Update.
+	bool playerIn;
+
 	/// <summary>
 	/// Showing the talk plane is what lets OrdinaryTalk, DealOK and DealNO act, since each of them
 	/// checks talkPlane.active.
 	/// </summary>
 	void OnTriggerEnter(Collider e){//进入区域
 	if (e.gameObject.tag == "Player") {
+						playerIn = true;
 						talkPlane.SetActive(true);
 				}
 	}
 	
 	void OnTriggerExit(Collider a){//脱离区域
 		if (a.gameObject.tag == "Player") {
+						playerIn = false;
 						talkPlane.SetActive(false);
 						// Leaving also closes any open deal prompt, so it cannot be answered from
 						// outside the area.
@@ -33,10 +38,9 @@ public class OrdinaryTalking : MonoBehaviour {
 				}
 		}
 
-	void OnTriggerStay(Collider a){//对话条件
-		if (a.gameObject.tag == "Player") {
-		// Each branch checks GetKeyDown, so one J press moves at most one step per frame even
-		// though OnTriggerStay repeats.
+	void Update(){//对话条件
+		if (playerIn) {
+		// Each branch checks GetKeyDown, so one J press moves at most one step.
 		if(Input.GetKeyDown(KeyCode.J)&& ordinaryNumber==0){
 			OrdinaryTalk();
 			ordinaryNumber+=1;

@@ -11,21 +11,26 @@ public class OrdinaryTalking2 : MonoBehaviour {
 	public int ordinaryNumber;
 	public UILabel ordinaryTalkLabel;
 	
+	// Set while the player stands in the trigger; the keys are read once a frame in Update.
+	bool playerIn;
+
 	void OnTriggerEnter(Collider e){//进入区域
 		if (e.gameObject.tag == "Player") {
+			playerIn = true;
 			talkPlane.SetActive(true);
 		}
 	}
 	
 	void OnTriggerExit(Collider a){//脱离区域
 		if (a.gameObject.tag == "Player") {
+			playerIn = false;
 			talkPlane.SetActive(false);
 			OrdinaryNoTalk();
 		}
 	}
 	
-	void OnTriggerStay(Collider a){//对话条件
-		if (a.gameObject.tag == "Player") {
+	void Update(){//对话条件
+		if (playerIn) {
 			// GetKeyDown in every branch means one press moves one step per frame while the player
 			// stays in the trigger.
 			if(Input.GetKeyDown(KeyCode.J)&& ordinaryNumber==0){

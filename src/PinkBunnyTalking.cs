@@ -15,21 +15,26 @@ public class PinkBunnyTalking : MonoBehaviour {
 	public AudioPlay audioPlay;
 	public PinkIdolTalking2 pinkIdol2;
 	
+	// Set while the player stands in the trigger; the keys are read once a frame in Update.
+	bool playerIn;
+
 	void OnTriggerEnter(Collider e){//进入区域
 		if (e.gameObject.tag == "Player") {
+			playerIn = true;
 			talkPlane.SetActive(true);
 		}
 	}
 	
 	void OnTriggerExit(Collider a){//脱离区域
 		if (a.gameObject.tag == "Player") {
+			playerIn = false;
 			talkPlane.SetActive(false);
 			PinkBunnyNoTalk();
 		}
 	}
 	
-	void OnTriggerStay(Collider a){//对话条件
-		if (a.gameObject.tag == "Player") {
+	void Update(){//对话条件
+		if (playerIn) {
 			if(Input.GetKeyDown(KeyCode.J)&& pinkBunnyNumber==0){
 				PinkBunnyTalk();
 				pinkBunnyNumber+=1;

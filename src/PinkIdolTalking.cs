@@ -20,22 +20,27 @@ public class PinkIdolTalking : MonoBehaviour {
 	public Talking judge;
 	public int pinkCountNumber;
 
+	// Set while the player stands in the trigger; the keys are read once a frame in Update.
+	bool playerIn;
+
 	void OnTriggerEnter(Collider e)
 	{
 		if (e.gameObject.tag == "Player") {
+			playerIn = true;
 			talkPlane.SetActive (true);
 		}
 	}
 	void OnTriggerExit(Collider a)
 	{
 		if (a.gameObject.tag == "Player") {
+			playerIn = false;
 			talkPlane.SetActive (false);
 			PinkIdolNoTalk ();
 		}
 	}
-	void OnTriggerStay(Collider a){
+	void Update(){
 
-		if (a.gameObject.tag == "Player") {
+		if (playerIn) {
 			if (Input.GetKeyDown (KeyCode.J) && pinkIdolNumber == 0) {
 				PinkIdolTalk ();
 				pinkIdolNumber+=1;

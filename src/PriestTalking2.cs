@@ -13,10 +13,14 @@ public class PriestTalking2 : MonoBehaviour {
     public UISetting uiSetting;
     public GameNumber gameNumber;
 
+    // Set while the player stands in the trigger; the keys are read once a frame in Update.
+    bool playerIn;
+
     void OnTriggerEnter(Collider e)
     {
         if (e.gameObject.tag == "Player")
         {
+            playerIn = true;
             talkPlane.SetActive(true);
         }
     }
@@ -25,6 +29,7 @@ public class PriestTalking2 : MonoBehaviour {
     {
         if (a.gameObject.tag == "Player")
         {
+            playerIn = false;
             talkPlane.SetActive(false);
             PriestNoTalk();
         }
@@ -34,9 +39,9 @@ public class PriestTalking2 : MonoBehaviour {
     /// Each branch also tests GetKeyDown, so at most one step runs per key press; the order of the
     /// else-if chain decides which value matches first.
     /// </summary>
-    void OnTriggerStay(Collider a)
+    void Update()
     {
-        if (a.gameObject.tag == "Player")
+        if (playerIn)
         {
             if (Input.GetKeyDown(KeyCode.J) && priestNumber == 0)
             {

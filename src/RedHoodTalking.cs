@@ -13,10 +13,14 @@ public class RedHoodTalking : MonoBehaviour {
     public GameNumber gameNumber;
     public AudioPlay audioPlay;
 
+    // Set while the player stands in the trigger; the keys are read once a frame in Update.
+    bool playerIn;
+
     void OnTriggerEnter(Collider e)
     {
         if (e.gameObject.tag == "Player")
         {
+            playerIn = true;
             talkPlane.SetActive(true);
         }
     }
@@ -25,14 +29,15 @@ public class RedHoodTalking : MonoBehaviour {
     {
         if (a.gameObject.tag == "Player")
         {
+            playerIn = false;
             talkPlane.SetActive(false);
             RedHoodNoTalk();
         }
     }
 
-    void OnTriggerStay(Collider a)
+    void Update()
     {
-        if (a.gameObject.tag == "Player")
+        if (playerIn)
         {
             if (Input.GetKeyDown(KeyCode.J) && redHoodNumber == 0)
             {

@@ -13,11 +13,15 @@ public class RedHoodTalking2 : MonoBehaviour
     public GameNumber gameNumber;
     public AudioPlay audioPlay;
     public RedHoodTalking redHood;
+    // Set while the player stands in the trigger; the keys are read once a frame in Update.
+    bool playerIn;
+
     private void OnTriggerEnter(Collider e)
     {
         //如果碰撞体的标签名为Player，打开talkPlane
         if (e.gameObject.tag == "Player")
         {
+            playerIn = true;
             talkPlane.SetActive(true);
         }
 
@@ -28,6 +32,7 @@ public class RedHoodTalking2 : MonoBehaviour
         //如果碰撞体的标签名为Player，关闭talkPlane
         if (a.gameObject.tag == "Player")
         {
+            playerIn = false;
             talkPlane.SetActive(false);
             RedHoodNoTalk();
         }
@@ -35,10 +40,10 @@ public class RedHoodTalking2 : MonoBehaviour
 
 
     //如果角色与碰撞体处于碰撞状态,处理键盘按值，改变值，从而改变对话
-    private void OnTriggerStay(Collider a)
+    private void Update()
     {
         //如果碰撞体的标签名为Player，执行以下脚本
-        if (a.gameObject.tag == "Player")
+        if (playerIn)
         {
             //按下‘J键’头像对话触发
             if (Input.GetKeyDown(KeyCode.J) && redHoodNumber == 0)

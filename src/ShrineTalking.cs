@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Dialogue state machine driven by shrineNumber; J advances it in OnTriggerStay and UIShrineTalk
+/// Dialogue state machine driven by shrineNumber; J advances it in Update and UIShrineTalk
 /// does the same from a UI button. Each tip cycle takes six steps (3-8, 9-14, 15-20, 21-26, 27-32),
 /// so the herb reward at 29 comes after five accepted tips of 10 crystals each.
 /// </summary>
@@ -20,9 +20,13 @@ public class ShrineTalking : MonoBehaviour
 		public GameNumber gameNumber;
 		public AudioPlay audioPlay;
 
+		// Set while the player stands in the trigger; the keys are read once a frame in Update.
+		bool playerIn;
+
 		void OnTriggerEnter (Collider e)
 		{
 				if (e.gameObject.tag == "Player") {
+						playerIn = true;
 						// Only sets the plane active; ShrineTalk checks talkPlane.active, so the
 						// talk panel cannot open before the player enters the trigger.
 						talkPlane.SetActive (true);
@@ -32,6 +36,7 @@ public class ShrineTalking : MonoBehaviour
 		void OnTriggerExit (Collider a)
 		{
 				if (a.gameObject.tag == "Player") {
+						playerIn = false;
 						talkPlane.SetActive (false);
 						// Also closes any open deal window so leaving mid-offer does not leave the
 						// deal UI up.
@@ -39,12 +44,9 @@ public class ShrineTalking : MonoBehaviour
 				}
 		}
 
-		void OnTriggerStay (Collider a)
+		void Update()
 		{
-				if (a.gameObject.tag == "Player") {
-						// GetKeyDown is true for one frame only, and OnTriggerStay runs on physics
-						// steps, so a press can be missed or, at high fixed rates, seen by more
-						// than one step.
+				if (playerIn) {
 						if (Input.GetKeyDown (KeyCode.J) && shrineNumber == 0) {
 								ShrineTalk ();
 								shrineNumber++;
@@ -255,7 +257,7 @@ public class ShrineTalking : MonoBehaviour
 		}
 
 		/// <summary>
-		/// Button-driven copy of the J-key path. Unlike OnTriggerStay, deal steps here (4, 10, 22,
+		/// Button-driven copy of the J-key path. Unlike Update, deal steps here (4, 10, 22,
 		/// 28) close the deal and step back one instead of waiting for a choice.
 		/// </summary>
 		public void UIShrineTalk ()

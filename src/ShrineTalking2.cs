@@ -14,9 +14,13 @@ public class ShrineTalking2 : MonoBehaviour
 		public UISetting uiSetting;
 		public GameNumber gameNumber;
 	
+		// Set while the player stands in the trigger; the keys are read once a frame in Update.
+		bool playerIn;
+
 		void OnTriggerEnter (Collider e)
 		{
 				if (e.gameObject.tag == "Player") {
+						playerIn = true;
 						talkPlane.SetActive (true);
 				}
 		}
@@ -24,14 +28,15 @@ public class ShrineTalking2 : MonoBehaviour
 		void OnTriggerExit (Collider a)
 		{
 				if (a.gameObject.tag == "Player") {
+						playerIn = false;
 						talkPlane.SetActive (false);
 						ShrineNoTalk ();
 				}
 		}
 
-		void OnTriggerStay (Collider a)
+		void Update()
 		{
-				if (a.gameObject.tag == "Player") {
+				if (playerIn) {
 						if (Input.GetKeyDown (KeyCode.J) && shrineNumber == 0) {
 								ShrineTalk ();
 								shrineNumber++;

@@ -12,9 +12,13 @@ public class SoldierTalking : MonoBehaviour
 		public int soldierNumber;
 		public UILabel soldierTalkLabel;
 
+		// Set while the player stands in the trigger; the keys are read once a frame in Update.
+		bool playerIn;
+
 		void OnTriggerEnter (Collider e)
 		{
 				if (e.gameObject.tag == "Player") {
+						playerIn = true;
 						talkPlane.SetActive (true);
 				}
 		}
@@ -22,14 +26,15 @@ public class SoldierTalking : MonoBehaviour
 		void OnTriggerExit (Collider a)
 		{
 				if (a.gameObject.tag == "Player") {
+						playerIn = false;
 						talkPlane.SetActive (false);
 						SoldierNoTalk ();
 				}
 		}
 
-		void OnTriggerStay (Collider a)
+		void Update()
 		{
-				if (a.gameObject.tag == "Player") {
+				if (playerIn) {
 						if (Input.GetKeyDown (KeyCode.J) && soldierNumber == 0) {
 								SoldierTalk ();
 								soldierNumber++;

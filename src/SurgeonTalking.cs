@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Dialogue state machine for one villager, driven by surgeonNumber. The keyboard path
-/// (OnTriggerStay) and the button path (UISurgeonTalk) must be kept in step by hand.
+/// (Update) and the button path (UISurgeonTalk) must be kept in step by hand.
 /// </summary>
 public class SurgeonTalking : MonoBehaviour {
 	public GameObject talkPlane;
@@ -14,6 +14,9 @@ public class SurgeonTalking : MonoBehaviour {
 	public Talking judge;
 	public int countNumber;
 
+	// Set while the player stands in the trigger; the keys are read once a frame in Update.
+	bool playerIn;
+
 	//进入碰撞器交互图标显示
 	void OnTriggerEnter(Collider e)
 		
@@ -22,6 +25,7 @@ public class SurgeonTalking : MonoBehaviour {
 		if(e.gameObject.tag==Tags.player)
 			
 		{
+			playerIn = true;
 			
 			talkPlane.SetActive(true);
 			
@@ -31,9 +35,9 @@ public class SurgeonTalking : MonoBehaviour {
 		
 	}
 	//实现多 次对话
-	void OnTriggerStay(Collider a)
+	void Update()
 	{
-		if(a.gameObject.tag == Tags.player)
+		if(playerIn)
 		{
 			// Each J press advances exactly one branch. The else-if chain guarantees that a single
 			// key press can never fall through two steps in one frame.
@@ -147,6 +151,7 @@ public class SurgeonTalking : MonoBehaviour {
 		if(a.gameObject.tag == Tags.player)
 			
 		{
+			playerIn = false;
 			
 			talkPlane.SetActive(false);
 			SurgeonNoTalk ();

@@ -34,12 +34,16 @@ public class Talking : MonoBehaviour {
 	public GameObject blackSaveSelf;
 	public GameObject zeusPlane;
 
+	// Set while the player stands in the trigger; the keys are read once a frame in Update.
+	bool playerIn;
+
 	//进入碰撞器显示文字
 	void OnTriggerEnter(Collider e) {
 		
 		
 		if(e.gameObject.tag == Tags.player)
 		{
+			playerIn = true;
 			talking.SetActive (true);
 		}
 		
@@ -48,14 +52,15 @@ public class Talking : MonoBehaviour {
 	void OnTriggerExit(Collider a){
 		
 		if (a.gameObject.tag == Tags.player) {
+			playerIn = false;
 			talking.SetActive (false);
 			JudgeNoTalk ();
 		}
 		
 	}
 	//实现多次文字显示交互
-	void OnTriggerStay(Collider a) {
-		if (a.gameObject.tag == Tags.player) {
+	void Update() {
+		if (playerIn) {
 			if (Input.GetKeyDown (KeyCode.J) && judgeNumber == 0) {
 				
 				JudgeTalk ();

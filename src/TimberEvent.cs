@@ -19,10 +19,14 @@ public class TimberEvent : MonoBehaviour {
 	public GameObject bag;
 	public GameObject map;
 
+	// Set while the player stands in the trigger; the keys are read once a frame in LateUpdate.
+	bool playerIn;
+
 	//获得事件关键字 
 	void OnTriggerEnter(Collider e) {
 		
 		
+		if(e.gameObject.tag == Tags.player) playerIn = true;
 		// showPlane blocks the prompt from reappearing once the event has been triggered here.
 		if(e.gameObject.tag == Tags.player && showPlane == 0)
 		{
@@ -34,12 +38,13 @@ public class TimberEvent : MonoBehaviour {
 	void OnTriggerExit(Collider a){
 		
 		if (a.gameObject.tag == Tags.player) {
+			playerIn = false;
 			timberPlane.SetActive (false);
 		}
 		
 	}
-	void OnTriggerStay(Collider a) {
-		if (a.gameObject.tag == Tags.player) {
+	void LateUpdate() {
+		if (playerIn) {
 			if (Input.GetKeyDown (KeyCode.J) && gameCount.timberNumber == 0 && showPlane == 0) {
 				timberParticle.SetActive (true);
 				showPlane ++;
@@ -54,7 +59,7 @@ public class TimberEvent : MonoBehaviour {
 				map.SetActive (false);
 			}
 		}
-		if (a.gameObject.tag == Tags.player) {
+		if (playerIn) {
 			// The second trigger needs timberNumber 2, which Update sets once 21 s have passed,
 			// and still needs showPlane at 0. After the first trigger on this object, showPlane is
 			// 1, so this branch only fires on an instance that never ran the first.

@@ -10,9 +10,13 @@ public class TimberEvent2 : MonoBehaviour {
 	/// </summary>
 	public int timberNumber;
 
+	// Set while the player stands in the trigger; the keys are read once a frame in Update.
+	bool playerIn;
+
 	void OnTriggerEnter(Collider e) {
 		
 		
+		if(e.gameObject.tag == Tags.player) playerIn = true;
 		if(e.gameObject.tag == Tags.player && timberNumber ==0)
 		{
 			timberPlane.SetActive (true);
@@ -23,12 +27,13 @@ public class TimberEvent2 : MonoBehaviour {
 	void OnTriggerExit(Collider a){
 		
 		if (a.gameObject.tag == Tags.player) {
+			playerIn = false;
 			timberPlane.SetActive (false);
 		}
 		
 	}
-	void OnTriggerStay(Collider a) {
-		if (a.gameObject.tag == Tags.player) {
+	void Update() {
+		if (playerIn) {
 			if (Input.GetKeyDown (KeyCode.J) && timberNumber == 0) {
 				fallDown.Play ();
 				lightBluePrefab.SetActive (true);

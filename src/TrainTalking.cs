@@ -9,6 +9,9 @@ public class TrainTalking : MonoBehaviour {
 	public int trainNumber;
 	public UILabel trainTalkLabel;
 
+	// Set while the player stands in the trigger; the keys are read once a frame in Update.
+	bool playerIn;
+
 	//进入碰撞器交互图标显示
 	void OnTriggerEnter(Collider e)
 		
@@ -17,6 +20,7 @@ public class TrainTalking : MonoBehaviour {
 		if(e.gameObject.tag==Tags.player)
 			
 		{
+			playerIn = true;
 			
 			talkPlane.SetActive(true);
 			
@@ -32,6 +36,7 @@ public class TrainTalking : MonoBehaviour {
 		if(a.gameObject.tag == Tags.player)
 			
 		{
+			playerIn = false;
 			
 			talkPlane.SetActive(false);
 			TrainNoTalk ();
@@ -42,9 +47,9 @@ public class TrainTalking : MonoBehaviour {
 	
 	
 	//实现多 次对话
-	void OnTriggerStay(Collider a)
+	void Update()
 	{
-		if(a.gameObject.tag == Tags.player)
+		if(playerIn)
 		{
 			if (Input.GetKeyDown (KeyCode.J) && trainNumber == 0 )
 			{

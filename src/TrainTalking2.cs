@@ -10,14 +10,19 @@ public class TrainTalking2 : MonoBehaviour {
 	public GameObject trainTalk;
 	public int trainNumber=0;
 	public UILabel trainTalkLabel;
+	// Set while the player stands in the trigger; the keys are read once a frame in Update.
+	bool playerIn;
+
 	void OnTriggerEnter(Collider e){
 		if (e.gameObject.tag == "Player") {
+			playerIn = true;
 
 			talkPlane.SetActive(true);
 		}	
 	}
 	void OnTriggerExit(Collider a){
 		if (a.gameObject.tag == "Player") {
+			playerIn = false;
 			talkPlane.SetActive(false);
 
 			TrainNoTalk();
@@ -25,8 +30,8 @@ public class TrainTalking2 : MonoBehaviour {
 	}
 
 
-	void OnTriggerStay(Collider a){
-		if (a.gameObject.tag == "Player") {
+	void Update(){
+		if (playerIn) {
 			// At 0 only the box opens; the first line is whatever the label already shows.
 			if(Input.GetKeyDown(KeyCode.J)&&trainNumber==0){
 				TrainTalk();

@@ -11,14 +11,19 @@ public class WizardTalking : MonoBehaviour {
 	public UILabel wizardTalkLabel;
 	public UISetting uiSetting;
 	public GameNumber gameNumber;
+	// Set while the player stands in the trigger; the keys are read once a frame in Update.
+	bool playerIn;
+
 	void OnTriggerEnter(Collider e){
 		if (e.gameObject.tag == "Player") {
+			playerIn = true;
 			
 			talkPlane.SetActive(true);
 		}	
 	}
 	void OnTriggerExit(Collider a){
 		if (a.gameObject.tag == "Player") {
+			playerIn = false;
 			talkPlane.SetActive(false);
 			
 			WizardNoTalk();
@@ -26,8 +31,8 @@ public class WizardTalking : MonoBehaviour {
 	}
 
 
-	void OnTriggerStay(Collider a){
-		if (a.gameObject.tag == "Player") {
+	void Update(){
+		if (playerIn) {
 			if(Input.GetKeyDown(KeyCode.J)&&wizardNumber==0){
 				WizardTalk();
 				

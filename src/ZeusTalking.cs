@@ -24,14 +24,19 @@ public class ZeusTalking : MonoBehaviour {
 	public GameObject dealNoButton1;
 	public GameObject dealNoButton2;
 	
+	// Set while the player stands in the trigger; the keys are read once a frame in Update.
+	bool playerIn;
+
 	void OnTriggerEnter(Collider e){
 		if (e.gameObject.tag == "Player") {
+			playerIn = true;
 
 			talkPlane.SetActive(true);
 		}	
 	}
 	void OnTriggerExit(Collider a){
 		if (a.gameObject.tag == "Player") {
+			playerIn = false;
 			talkPlane.SetActive(false);
 
 			ZeusNoTalk();
@@ -41,8 +46,8 @@ public class ZeusTalking : MonoBehaviour {
 	}
 	
 	
-	void OnTriggerStay(Collider a){
-		if (a.gameObject.tag == "Player") {
+	void Update(){
+		if (playerIn) {
 			if(Input.GetKeyDown(KeyCode.J)&&zeusNumber==0){
 				ZeusTalk();
 

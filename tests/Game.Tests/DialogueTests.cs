@@ -40,4 +40,27 @@ public class DialogueTests : SceneTest
         type.GetMethod(tap).Invoke(villager, null);
         Assert.Equal((firstLine, 2), (label.text, (int)number.GetValue(villager)));
     }
+
+    /// <summary>One J press is one step, however many physics steps (trigger stay messages) its frame runs.</summary>
+    [Theory]
+    [InlineData(typeof(CrazyTalking), "crazyNumber")]
+    [InlineData(typeof(CrazyTalking2), "crazyNumber")]
+    [InlineData(typeof(PriestTalking2), "priestNumber")]
+    [InlineData(typeof(WizardTalking), "wizardNumber")]
+    [InlineData(typeof(LeprachaunTalking2), "leprachaunNumber")]
+    [InlineData(typeof(MimeTalking), "mimeNumber")]
+    [InlineData(typeof(RedHoodTalking), "redHoodNumber")]
+    [InlineData(typeof(RedHoodTalking2), "redHoodNumber")]
+    [InlineData(typeof(ShrineTalking), "shrineNumber")]
+    [InlineData(typeof(ShrineTalking2), "shrineNumber")]
+    public void OnePressIsOneStepWhateverThePhysicsSteps(System.Type type, string number)
+    {
+        Component villager = Make(type, type.Name);
+        Enter(villager);
+        Input.keysDown.Add(KeyCode.J);
+        villager.gameObject.SendMessage("OnTriggerStay", player.GetComponent<CharacterController>());
+        villager.gameObject.SendMessage("OnTriggerStay", player.GetComponent<CharacterController>());
+        Frame(villager);
+        Assert.Equal(1, (int)type.GetField(number).GetValue(villager));
+    }
 }

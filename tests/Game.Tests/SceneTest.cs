@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 
 /// <summary>
@@ -53,14 +54,26 @@ public abstract class SceneTest
         }
     }
 
-    /// <summary>A key pressed, once or more, while the player stands in the target's trigger.</summary>
-    protected void Press(Component target, KeyCode key = KeyCode.J, int times = 1)
+    /// <summary>
+    /// A key pressed in each of one or more frames of the target's script, while the player stands
+    /// in its trigger.
+    /// </summary>
+    protected static void Press(Component target, KeyCode key = KeyCode.J, int times = 1)
     {
         for (int i = 0; i < times; i++)
         {
             Input.keysDown.Add(key);
-            target.gameObject.SendMessage("OnTriggerStay", player.GetComponent<CharacterController>());
+            Frame(target);
             Input.keysDown.Clear();
+        }
+    }
+
+    /// <summary>One frame of the target's script alone: its Update and LateUpdate, as the engine calls them.</summary>
+    protected static void Frame(Component target)
+    {
+        foreach (string step in new[] { "Update", "LateUpdate" })
+        {
+            target.GetType().GetMethod(step, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(target, null);
         }
     }
 
