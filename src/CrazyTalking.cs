@@ -26,6 +26,8 @@ public class CrazyTalking : MonoBehaviour {
 	void OnTriggerExit(Collider a){
 		if(a.gameObject.tag =="Player"){
 			playerIn = false;
+			// Leaving closes the deal, so the next J makes the offer, and checks the stock, again.
+			if (crazyNumber == 5) crazyNumber--;
 			talkPlane.SetActive(false);
 			CrazyNoTalk();
 		}

@@ -38,6 +38,8 @@ public class DinoTrebleTalking : MonoBehaviour {
 	{
 				if (a.gameObject.tag == "Player") {
 						playerIn = false;
+						// Leaving closes the deal, so the next J checks for the fish and the offer is made again.
+						if (dinoTrebleNumber == 6) dinoTrebleNumber = 3;
 						talkPlane.SetActive (false);
 						// Leaving also closes any open deal window, so a trade cannot be confirmed
 						// from outside the trigger.
@@ -261,8 +263,8 @@ public class DinoTrebleTalking : MonoBehaviour {
 	}
 
 		/// <summary>
-		/// Trades one fish for four countE and moves 6 to 7; countFish is not checked here and can
-		/// go below zero.
+		/// Trades one fish for four countE and moves 6 to 7; countFish is not checked here, but
+		/// when the offer at 5 opened the deal.
 		/// </summary>
 		public void DealOK() {
 				if (talkPlane.active) {

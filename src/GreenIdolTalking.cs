@@ -30,6 +30,8 @@ public class GreenIdolTalking : MonoBehaviour {
 	void OnTriggerExit(Collider a) { 
 		if (a.gameObject.tag=="Player") {
 			playerIn = false;
+			// Leaving closes the deal, so the next J makes the offer, and checks the stock, again.
+			if (greenIdolNumber == 5) greenIdolNumber--;
 			talkPlane.SetActive(false);
 			// Leaving the trigger hides the dialogue box and also closes any open trade panel.
 			GreenIdolNoTalk();

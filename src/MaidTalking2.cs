@@ -26,6 +26,8 @@ public class MaidTalking2 : MonoBehaviour {
 	private void OnTriggerExit(Collider a) {
 		if (a.gameObject.tag == "Player") {
 			playerIn = false;
+			// Leaving closes the deal, so the next J makes the offer, and checks the stock, again.
+			if (maidNumber == 5) maidNumber--;
 			talkPlane.SetActive (false);
 			MaidNoTalk();
 		}

@@ -25,6 +25,8 @@ public class MailManTalking2 : MonoBehaviour {
 	private void OnTriggerExit(Collider a) {
 		if (a.gameObject.tag == "Player") {
 			playerIn = false;
+			// Leaving closes the deal, so the next J makes the offer, and checks the stock, again.
+			if (mailManNumber == 5) mailManNumber--;
 			talkPlane.SetActive (false);
 			MailManNoTalk();
 		}

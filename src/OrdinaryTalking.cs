@@ -31,6 +31,8 @@ public class OrdinaryTalking : MonoBehaviour {
 	void OnTriggerExit(Collider a){//脱离区域
 		if (a.gameObject.tag == "Player") {
 						playerIn = false;
+						// Leaving closes the deal, so the next J makes the offer, and checks the stock, again.
+						if (ordinaryNumber == 4) ordinaryNumber--;
 						talkPlane.SetActive(false);
 						// Leaving also closes any open deal prompt, so it cannot be answered from
 						// outside the area.

@@ -27,6 +27,8 @@ public class PainterTalking : MonoBehaviour {
 	void OnTriggerExit(Collider a){//脱离区域
 		if (a.gameObject.tag == "Player") {
 			playerIn = false;
+			// Leaving closes the deal, so the next J makes the offer, and checks the stock, again.
+			if (painterNumber == 5) painterNumber--;
 			talkPlane.SetActive(false);
 			PainterNoTalk();
 		}

@@ -34,6 +34,8 @@ public class PinkIdolTalking : MonoBehaviour {
 	{
 		if (a.gameObject.tag == "Player") {
 			playerIn = false;
+			// Leaving closes the deal, so the next J makes the offer, and checks the stock, again.
+			if (pinkIdolNumber == 5) pinkIdolNumber--;
 			talkPlane.SetActive (false);
 			PinkIdolNoTalk ();
 		}

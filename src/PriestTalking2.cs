@@ -30,6 +30,8 @@ public class PriestTalking2 : MonoBehaviour {
         if (a.gameObject.tag == "Player")
         {
             playerIn = false;
+            // Leaving closes the deal, so the next J makes the offer, and checks the stock, again.
+            if (priestNumber == 5) priestNumber--;
             talkPlane.SetActive(false);
             PriestNoTalk();
         }

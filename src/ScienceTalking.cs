@@ -36,6 +36,8 @@ public class ScienceTalking : MonoBehaviour
         if (a.gameObject.tag == "Player")
         {
             playerIn = false;
+            // Leaving closes the deal, so the next J makes the offer, and checks the stock, again.
+            if (scienceNumber == 5) scienceNumber--;
             talkPlane.SetActive(false);
             ScienceNoTalk();
         }
@@ -355,7 +357,7 @@ public class ScienceTalking : MonoBehaviour
 
     /// <summary>
     /// Accepts the trade only while the player is in range; the item counts were checked at state
-    /// 4, not here, so a count that fell since then can go negative.
+    /// 4, not here, and leaving the trigger sends the deal back there.
     /// </summary>
     public void ScienceDealOK()
     {

@@ -37,6 +37,8 @@ public class ShrineTalking : MonoBehaviour
 		{
 				if (a.gameObject.tag == "Player") {
 						playerIn = false;
+						// Leaving closes the deal, so the next J makes the offer, and checks the stock, again.
+						if (shrineNumber % 6 == 4 && shrineNumber < 30) shrineNumber--;
 						talkPlane.SetActive (false);
 						// Also closes any open deal window so leaving mid-offer does not leave the
 						// deal UI up.

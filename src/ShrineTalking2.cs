@@ -29,6 +29,8 @@ public class ShrineTalking2 : MonoBehaviour
 		{
 				if (a.gameObject.tag == "Player") {
 						playerIn = false;
+						// Leaving closes the deal, so the next J makes the offer, and checks the stock, again.
+						if (shrineNumber == 5) shrineNumber--;
 						talkPlane.SetActive (false);
 						ShrineNoTalk ();
 				}

@@ -152,6 +152,8 @@ public class SurgeonTalking : MonoBehaviour {
 			
 		{
 			playerIn = false;
+			// Leaving closes the deal, so the next J makes the offer, and checks the stock, again.
+			if (surgeonNumber == 5) surgeonNumber--;
 			
 			talkPlane.SetActive(false);
 			SurgeonNoTalk ();

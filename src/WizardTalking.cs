@@ -24,6 +24,8 @@ public class WizardTalking : MonoBehaviour {
 	void OnTriggerExit(Collider a){
 		if (a.gameObject.tag == "Player") {
 			playerIn = false;
+			// Leaving closes the deal, so the next J makes the offer, and checks the stock, again.
+			if (wizardNumber == 4) wizardNumber--;
 			talkPlane.SetActive(false);
 			
 			WizardNoTalk();

@@ -97,4 +97,9 @@ public abstract class SceneTest
     {
         target.gameObject.SendMessage("OnTriggerEnter", player.GetComponent<CharacterController>());
     }
+
+    protected void Exit(Component target)
+    {
+        target.gameObject.SendMessage("OnTriggerExit", player.GetComponent<CharacterController>());
+    }
 }

@@ -42,6 +42,16 @@ public class TradeTests : SceneTest
         Assert.False(deal.activeSelf);
         Assert.Equal(Count(price), Count(price, game));
 
+        // Leaving closes the deal: with the stock spent elsewhere, J on the way back trades nothing.
+        number.SetValue(villager, offered - 1);
+        Press(villager);
+        Exit(villager);
+        Stock(game, price, -1);
+        Enter(villager);
+        Press(villager);
+        Assert.Equal((Count(price) - price.Split(' ').Length / 2, 0, false), (Count(price, game), Count(goods, game), deal.activeSelf));
+
+        Stock(game, price, 0);
         number.SetValue(villager, offered - 1);
         Press(villager);
         Assert.True(deal.activeSelf);
@@ -115,10 +125,15 @@ public class TradeTests : SceneTest
         Assert.Equal((0, 3, 32), (shrine.gameNumber.count01, shrine.gameNumber.countC, shrine.shrineNumber));
         Press(shrine);
         Assert.Equal("感谢您一直对我的支持！", shrine.shrineTalkLabel.text);
+        // A tip offered, the player walks off and spends a crystal: back, J asks again and stops.
         shrine.shrineNumber = 3;
-        shrine.gameNumber.count01 = 9;
+        shrine.gameNumber.count01 = 10;
         Press(shrine);
-        Assert.Equal(2, shrine.shrineNumber);
+        Exit(shrine);
+        shrine.gameNumber.count01 = 9;
+        Enter(shrine);
+        Press(shrine);
+        Assert.Equal((9, 2), (shrine.gameNumber.count01, shrine.shrineNumber));
     }
     [Fact]
     public void MailManSellsThreeLiliesForFortyCrystals()
