@@ -185,11 +185,13 @@ public class OrdinaryTalking : MonoBehaviour {
 			}}
 
 	/// <summary>
-	/// Accepting moves the state to 5 and charges 30 crystals. Outside the area nothing changes.
+	/// Accepting moves the state to 5 and trades 30 crystals for 5 countC. Outside the area nothing
+	/// changes.
 	/// </summary>
 	public void DealOK(){
 		if (talkPlane.active)
 		{		gameNumber.count01-=30;
+				gameNumber.countC+=5;
 				ordinaryTalkLabel.text="跟您交易真是令人愉快。";
 				ordinaryNumber+=1;
 				uiSetting.CloseDeal();

@@ -14,7 +14,7 @@ public class TradeTests : SceneTest
     [InlineData(typeof(MaidTalking2), "maid", "UIMaidTalk2", "DealOK", "countD 6 countF 4", "countE 3")]
     [InlineData(typeof(ShrineTalking2), "shrine", "UIShrineTalk", "DealOK", "countD 4 countF 4", "countFlower 1")]
     [InlineData(typeof(WizardTalking), "wizard", "UIWizardTalk", "DealOK", "count01 30", "countE 3")]
-    [InlineData(typeof(OrdinaryTalking), "ordinary", "UIOrdinaryTalk", "DealOK", "count01 30", "")]
+    [InlineData(typeof(OrdinaryTalking), "ordinary", "UIOrdinaryTalk", "DealOK", "count01 30", "countC 5")]
     [InlineData(typeof(SurgeonTalking), "surgeon", "UISurgeonTalk", "SurgeonDealOK", "countB 5 countD 3", "countE 5")]
     [InlineData(typeof(ScienceTalking), "science", "UIScenceTalk", "ScienceDealOK", "countA 5 countB 7", "countC 5")]
     [InlineData(typeof(DinoTrebleTalking), "dinoTreble", "UIDinoTrebleTalk", "DealOK", "countFish 1", "countE 4")]
