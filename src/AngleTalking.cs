@@ -121,7 +121,7 @@ public class AngleTalking : MonoBehaviour {
         }
         else if (angleNumber == 30)
         {
-            AngleNoTalk();
+            AngleTalk();
             angleTalkLabel.text = "有没有一种升天的感觉。";
             angleNumber = 30;
         }

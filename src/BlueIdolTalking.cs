@@ -205,7 +205,7 @@ public class BlueIdolTalking : MonoBehaviour {
         }
         else if (blueIdolNumber == 30)
         {
-            BlueIdolNoTalk();
+            BlueIdolTalk();
             blueIdolTalkLabel.text = "百合不但是漂亮的花而且是一味药材。";
             blueIdolNumber = 30;
         }

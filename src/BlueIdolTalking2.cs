@@ -176,7 +176,7 @@ public class BlueIdolTalking2 : MonoBehaviour {
         }
         else if (blueIdolNumber == 30)
         {
-            BlueIdolNoTalk();
+            BlueIdolTalk();
             blueIdolTalkLabel.text = "听姐姐说，有人找到了大将军，还炼制了冬虫夏草，好厉害";
             blueIdolNumber=30;
         }

@@ -126,7 +126,7 @@ public class ChefTalking : MonoBehaviour {
         }
         else if (chefNumber == 30)
         {
-            ChefNoTalk();
+            ChefTalk();
             chefTalkLabel.text = "公主爱喝银耳汤，可以滋阴养胃，润肺生津。";
             chefNumber = 30;
         }

@@ -175,7 +175,7 @@ public class ChefTalking2 : MonoBehaviour {
         }
         else if (chefNumber == 30)
         {
-            ChefNoTalk();
+            ChefTalk();
             chefTalkLabel.text = "皮皮虾和黄鳝，是这里最受欢迎的海鲜。";
             // Step 30 is held at 30 here, unlike the key path, which moves on to 31.
             chefNumber = 30;

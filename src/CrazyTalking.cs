@@ -187,7 +187,7 @@ public class CrazyTalking : MonoBehaviour {
 		}
 		
 		else if(crazyNumber == 30){
-			CrazyNoTalk();
+			CrazyTalk();
 			crazyTalkLabel.text = "我喜欢在这世界里到处逛逛。";
 			crazyNumber = 30;				
 		}

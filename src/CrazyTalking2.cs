@@ -213,7 +213,7 @@ public class CrazyTalking2 : MonoBehaviour {
 		}
 		
 		else if(crazyNumber == 30){
-			CrazyNoTalk();
+			CrazyTalk();
 			crazyTalkLabel.text = "感觉全世界的资源都被你收集了。";
 			crazyNumber =30;	
 		}

@@ -218,7 +218,7 @@ public class CrusaderTalking : MonoBehaviour {
 		}
 		
 		else if(crusaderNumber == 30){
-			CrusaderNoTalk();
+			CrusaderTalk();
 			crusaderTalkLabel.text = "看在你游戏通关的份上，不打劫你了。";
 			// Step 30 is held here, whereas the key path moves on to 31.
 			crusaderNumber =30;	

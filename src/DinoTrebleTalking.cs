@@ -245,7 +245,7 @@ public class DinoTrebleTalking : MonoBehaviour {
 		}
 	else if (dinoTrebleNumber == 30) {
 		
-		DinoTrebleNoTalk ();
+		DinoTrebleTalk ();
 		dinoTrebleTalkLabel.text = "玩游戏别玩太晚，记得吃饭。";
 		// State 30 stays at 30, so further clicks repeat the same line.
 		dinoTrebleNumber = 30;

@@ -209,7 +209,7 @@ public class GreenIdolTalking : MonoBehaviour {
 		}
 		else if (greenIdolNumber == 30)
 		{
-			GreenIdolNoTalk();
+			GreenIdolTalk();
 			greenIdolTalkLabel.text = "游戏通关了，这世界也没啥瘟疫了。";
 			// State 30 stays at 30, so the final line can be reopened indefinitely.
 			greenIdolNumber=30;

@@ -122,7 +122,7 @@ public class LeprachaunTalking : MonoBehaviour {
 		}
 		else if (leprachaunNumber == 30)
 		{
-			LeprachaunNoTalk();
+			LeprachaunTalk();
 			leprachaunTalkLabel.text = "游戏都结束了，我们还是没有房子。";
 			// Stays at 30, so the end-game line repeats without advancing.
 			leprachaunNumber=30;

@@ -140,7 +140,7 @@ public class MaidTalking : MonoBehaviour {
 			maidNumber += 1;
 		}
 		else if(maidNumber == 30){
-			MaidNoTalk();
+			MaidTalk();
 			maidTalkLabel.text = "你知道吗，山药也是种药材，能益气补脾，有助消化。";
 			// Step 30 stays at 30 on taps, unlike the key path which moves on to 31.
 			maidNumber = 30;

@@ -217,7 +217,7 @@ public class MaidTalking2 : MonoBehaviour {
 		}
 		
 		else if(maidNumber == 30){
-			MaidNoTalk();
+			MaidTalk();
 			maidTalkLabel.text = "你问我怎么哄女生开心？当然是买买买了！";
 			maidNumber = 30;
 		}

@@ -138,7 +138,7 @@ public class MailManTalking : MonoBehaviour {
 		}
 		
 		else if(mailManNumber == 30){
-			MailManNoTalk();
+			MailManTalk();
 			mailManTalkLabel.text = "欢迎邮寄臭鸡蛋给开发者，包邮唷亲。";
 			mailManNumber = 30;
 		}

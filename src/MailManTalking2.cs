@@ -225,7 +225,7 @@ public class MailManTalking2 : MonoBehaviour {
 		}
 		
 		else if(mailManNumber == 30){
-			MailManNoTalk();
+			MailManTalk();
 			mailManTalkLabel.text = "每个人心里都有个自己的理想国。";
 			mailManNumber = 30;
 		}

@@ -165,8 +165,8 @@ public class MimeTalking : MonoBehaviour {
 			mimeNumber++;
 		}
 		else if (mimeNumber ==30){
-			// Step 30 hides the dialog and stays at 30, so each later call repeats it.
-			MimeNoTalk();
+			// Step 30 shows the dialog and stays at 30, so each later call repeats it.
+			MimeTalk();
 			mimeTalkLabel.text="历经千难万险，我从森林里出来了。";
 			mimeNumber =30;
 		}

@@ -206,7 +206,7 @@ public class NimbleTalking : MonoBehaviour
 			nimbleTalkLabel.text = "好可怕，快去救公主吧！";
 			nimbleNumber++;
 		} else if (nimbleNumber == 30) {
-			NimbleNoTalk ();
+			NimbleTalk ();
 			nimbleTalkLabel.text = "冬虫夏草，能镇静抗菌，益肺肾，止咳喘，是一味大补药。";
 			nimbleNumber = 30;
 		} else {

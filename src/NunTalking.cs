@@ -184,7 +184,7 @@ public class NunTalking : MonoBehaviour {
         else if (nunNumber == 30)
         {
             // Step 30 holds at 30 here instead of moving to 31, so repeated taps keep this line.
-            NunNoTalk();
+            NunTalk();
             nunTalkLabel.text = "这是当归，能补血、润肠、调经。";
             nunNumber = 30;
         }

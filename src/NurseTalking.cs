@@ -153,7 +153,7 @@ public class NurseTalking : MonoBehaviour {
         }
         else if (nurseNumber == 30)
         {
-            NurseNoTalk();
+            NurseTalk();
             nurseTalkLabel.text = "治疗术！圣光术！恭喜你满血恢复。";
             // Stays at 30, so every tap shows this line again.
             nurseNumber = 30;

@@ -237,7 +237,7 @@ public class NurseTalking2 : MonoBehaviour {
         else if (nurseNumber == 30)
         {
             // Step 30 holds at 30, so repeated taps keep showing this line.
-            NurseNoTalk();
+            NurseTalk();
             nurseTalkLabel.text = "游戏虽一般，但这里没有998没有SSR。";
             nurseNumber = 30;
         }

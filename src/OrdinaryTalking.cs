@@ -172,9 +172,9 @@ public class OrdinaryTalking : MonoBehaviour {
 				}
 
 		else if(ordinaryNumber==30){
-			OrdinaryNoTalk();
+			OrdinaryTalk();
 				ordinaryTalkLabel.text="这是我玲兰的地盘!";
-				// State 30 stays fixed, so every tap there just hides the dialogue.
+				// State 30 stays fixed, so every tap there shows this line again.
 				ordinaryNumber=30;		
 					
 				}

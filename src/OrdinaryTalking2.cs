@@ -107,9 +107,9 @@ public class OrdinaryTalking2 : MonoBehaviour {
 		}
 		
 		else if(ordinaryNumber==30){
-			OrdinaryNoTalk();
+			OrdinaryTalk();
 			ordinaryTalkLabel.text="就这游戏你还玩通关了，真爱啊。";
-			// State 30 is fixed, so every tap there only hides the dialogue.
+			// State 30 is fixed, so every tap there shows this line again.
 			ordinaryNumber=30;		
 			
 		}

@@ -169,7 +169,7 @@ public class PainterTalking : MonoBehaviour {
 		}
 		
 		else if(painterNumber==30){
-			PainterNoTalk();
+			PainterTalk();
 			painterTalkLabel.text="不会美工的策划不是好程序员！";
 			painterNumber=30;		
 			

@@ -225,7 +225,7 @@ public class PinkIdolTalking : MonoBehaviour {
 			pinkIdolTalkLabel.text="这里很危险，快离开这里吧。";
 			pinkIdolNumber+=1;
 		}else if(pinkIdolNumber==30){
-			PinkIdolNoTalk ();
+			PinkIdolTalk ();
 			pinkIdolTalkLabel.text="愿你享受游戏，玩得开心。";
 			pinkIdolNumber=30;
 		} else {

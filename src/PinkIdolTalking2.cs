@@ -136,7 +136,7 @@ public class PinkIdolTalking2 : MonoBehaviour {
 			pinkIdolTalkLabel.text="我的小兔子在哪，它没事吧。";
 			pinkIdolNumber+=1;
 		} else if(pinkIdolNumber==30){
-			PinkIdolNoTalk ();
+			PinkIdolTalk ();
 			pinkIdolTalkLabel.text="我爱我的小粉，我放她自由。";
 			pinkIdolNumber=30;
 		}else {

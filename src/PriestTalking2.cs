@@ -220,7 +220,7 @@ public class PriestTalking2 : MonoBehaviour {
         else if (priestNumber == 30)
         {
             // Unlike the key path, 30 stays 30 here, so this line repeats on every press.
-            PriestNoTalk();
+            PriestTalk();
             priestTalkLabel.text = "我们平时吃的山药啦银耳啦，其实都有药用价值。";
             priestNumber = 30;
         }

@@ -183,7 +183,7 @@ public class RedHoodTalking : MonoBehaviour {
         }
         else if (redHoodNumber == 30)
         {
-            RedHoodNoTalk();
+            RedHoodTalk();
             redHoodTalkLabel.text = "姐姐，我的姐姐在哪。";
             // The counter stays at 30, so this line repeats on every press.
             redHoodNumber = 30;

@@ -237,9 +237,9 @@ public class RedHoodTalking2 : MonoBehaviour
 
         else if (redHoodNumber == 30)
         {
-            // Unlike the key path, the UI path hides the box here and pins the state at 30, so
-            // taps never leave this line.
-            RedHoodNoTalk();
+            // Unlike the key path, the UI path pins the state at 30, so taps never leave this
+            // line.
+            RedHoodTalk();
             redHoodTalkLabel.text = "游戏全程我都站在这，很累的。";
             redHoodNumber = 30;
         }

@@ -263,6 +263,7 @@ public class SamurTalking : MonoBehaviour
         if (samurNumber == 1)
         {
             Player.gameObject.GetComponent<PlayerMove>().enabled = false;
+            SamurTalk();
             samurTalkLabel.text = "我可以帮你炼药，等你搜集齐了1份人参1份三七和1份枸杞再来找我。";
             samurNumber++;
         }
@@ -349,9 +350,8 @@ public class SamurTalking : MonoBehaviour
 
         else if (samurNumber == 30)
         {
-            // The UI path hides the box and pins the state at 30 instead of advancing as the key
-            // path does.
-            SamurNoTalk();
+            // The UI path pins the state at 30 instead of advancing as the key path does.
+            SamurTalk();
             samurTalkLabel.text = "游戏策划太差了，背景人设都不大好。";
             samurNumber = 30;
         }
@@ -414,6 +414,7 @@ public class SamurTalking : MonoBehaviour
                 train.trainNumber = 20;
                 redHood.redHoodNumber = 20;
                 police.policeNumber = 20;
+                priest.priestNumber = 20;
                 pirate.pirateNumber = 20;
                 // This character gets 50 rather than 20, unlike every other one in this list.
                 shrine.shrineNumber = 50;

@@ -341,7 +341,7 @@ public class ScienceTalking : MonoBehaviour
 
         else if (scienceNumber == 30)
         {
-            ScienceNoTalk();
+            ScienceTalk();
             scienceTalkLabel.text = "看，这是白芍，可以抗菌养血，解痉镇痛。";
             scienceNumber = 30;
         }

@@ -411,7 +411,7 @@ public class ShrineTalking : MonoBehaviour
 						shrineTalkLabel.text = "好可怕，快离开这。";
 						shrineNumber++;
 				} else if (shrineNumber == 60) {
-						ShrineNoTalk ();
+						ShrineTalk ();
 						shrineTalkLabel.text = "土豪，带我走吧。";
 						// Step 60 is held rather than advanced, so this line repeats on every
 						// button press.

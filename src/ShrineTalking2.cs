@@ -155,7 +155,7 @@ public class ShrineTalking2 : MonoBehaviour
 						shrineTalkLabel.text = "好可怕啊，快跑路啊！";
 						shrineNumber++;
 				} else if (shrineNumber == 30) {
-						ShrineNoTalk ();
+						ShrineTalk ();
 						shrineTalkLabel.text = "花环给你了，你找到女朋友了吗。";
 						// Held at 30 so the line repeats on every button press.
 						shrineNumber = 30;

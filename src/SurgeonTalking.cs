@@ -254,7 +254,7 @@ public class SurgeonTalking : MonoBehaviour {
 			surgeonNumber ++;
 			
 		} else if ( surgeonNumber == 30) {
-			SurgeonNoTalk ();
+			SurgeonTalk ();
 			surgeonTalkLabel.text = "恭喜你完成游戏，现在是自由模式。";
 			// State 30 is pinned here, so repeated taps keep showing the end-of-game line instead
 			// of drifting downwards.

@@ -323,7 +323,7 @@ public class Talking : MonoBehaviour {
 			judgeNumber ++;
 			
 		} else if ( judgeNumber == 30) {
-			JudgeNoTalk ();
+			JudgeTalk ();
 			judgeTalkLabel.text = "恭喜你完成游戏，到处逛逛吧。";
 			judgeNumber = 30;
 			

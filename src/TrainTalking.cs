@@ -142,9 +142,9 @@ public class TrainTalking : MonoBehaviour {
 			trainNumber ++;
 			
 		} else if (trainNumber == 30) {
-			TrainNoTalk ();
+			TrainTalk ();
 			trainTalkLabel.text = "百合是一味好药，用来润燥止咳，利尿清热。";
-			// Held at 30, so repeated taps keep the label fixed and the box closed.
+			// Held at 30, so repeated taps keep showing this line.
 			trainNumber = 30;
 			
 		}else{

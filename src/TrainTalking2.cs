@@ -105,7 +105,7 @@ public class TrainTalking2 : MonoBehaviour {
 			trainNumber++;
 		}
 		else if(trainNumber==30){
-			TrainNoTalk();
+			TrainTalk();
 			trainTalkLabel.text="即使生活艰难，心中也要怀着诗和远方。";
 			// State 30 is terminal on the button path: the value is kept at 30 so every press
 			// repeats the closing line.

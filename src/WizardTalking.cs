@@ -178,7 +178,7 @@ public class WizardTalking : MonoBehaviour {
 			wizardNumber++;
 		}
 		else if(wizardNumber==30){
-			WizardNoTalk();		
+			WizardTalk();		
 			wizardTalkLabel.text="你愿意用三个。。。哇，你好有钱！";
 			wizardNumber=30;
 		}

@@ -278,7 +278,7 @@ public class ZeusTalking : MonoBehaviour {
 			zeusNumber++;
 		}
 		else if(zeusNumber==30){
-			ZeusNoTalk();
+			ZeusTalk();
 			zeusTalkLabel.text="游戏通关，活着真好。";
 			// Terminal on the button path: stays at 30 and repeats the final line.
 			zeusNumber=30;

@@ -39,6 +39,12 @@ public class GiftTests : SceneTest
         nurse.nurseNumber = 0;
         Times(3, nurse.UINurseTalk);
         Assert.Equal((6, 6), (nurse.gameNumber.countB, nurse.gameNumber.countF));
+
+        // After the game, a tap shows her last line.
+        nurse.nurseNumber = 30;
+        nurse.nurseTalk.SetActive(false);
+        nurse.UINurseTalk();
+        Assert.Equal(("治疗术！圣光术！恭喜你满血恢复。", true), (nurse.nurseTalkLabel.text, nurse.nurseTalk.activeSelf));
     }
 
     [Fact]
@@ -62,6 +68,11 @@ public class GiftTests : SceneTest
         (game.countB, game.countF) = (3, 3);
         Times(4, head.UINurseTalk);
         Assert.Equal((0, 6), (game.countB, game.countC));
+
+        head.nurseNumber = 30;
+        head.nurseTalk.SetActive(false);
+        head.UINurseTalk();
+        Assert.True(head.nurseTalk.activeSelf);
     }
 
     [Fact]

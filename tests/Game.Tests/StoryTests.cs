@@ -65,10 +65,10 @@ public class StoryTests : SceneTest
         samurai.SamurDeal();
         Assert.Equal((1, 1, 10), (game.countM, game.countJ, samurai.samurNumber));
         Assert.Equal((false, true, true, false), (tune.enabled, samurai.final.activeSelf, samurai.black.activeSelf, samurai.Item.activeSelf));
-        // Every villager it links to but the chief, and the priest whom the plague list leaves out.
+        // Every villager it links to but the chief.
         foreach (FieldInfo field in typeof(SamurTalking).GetFields())
         {
-            FieldInfo state = field.FieldType == typeof(Talking) || field.FieldType == typeof(PriestTalking) ? null : System.Array.Find(field.FieldType.GetFields(), f => f.Name.EndsWith("Number"));
+            FieldInfo state = field.FieldType == typeof(Talking) ? null : System.Array.Find(field.FieldType.GetFields(), f => f.Name.EndsWith("Number"));
             if (state != null && state.FieldType == typeof(int) && field.FieldType.Name.Contains("alking"))
             {
                 Assert.Equal(field.FieldType == typeof(ShrineTalking) ? 50 : 20, (int)state.GetValue(field.GetValue(samurai)));
@@ -85,8 +85,9 @@ public class StoryTests : SceneTest
 
         samurai.samurNumber = 0;
         move.enabled = true;
+        samurai.samurTalk.SetActive(false);
         samurai.UISamurTalk();
-        Assert.Equal((false, 2), (move.enabled, samurai.samurNumber));
+        Assert.Equal((false, 2, true), (move.enabled, samurai.samurNumber, samurai.samurTalk.activeSelf));
     }
 
     [Fact]
