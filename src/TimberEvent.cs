@@ -93,9 +93,10 @@ public class TimberEvent : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		// The timer only runs while timberNumber is 1. Once it reaches 21, it stops at roughly
-		// that value, which leaves every window below closed.
-		if (gameCount.timberNumber == 1) {
+		// The timer only runs while timberNumber is 1, on the tree whose trigger started it
+		// (showPlane 1), so trees that share gameCount count it once. Once it reaches 21, it
+		// stops at roughly that value, which leaves every window below closed.
+		if (gameCount.timberNumber == 1 && showPlane == 1) {
 			gameCount.timberTimeCount += Time.deltaTime;
 			if (gameCount.timberTimeCount >= 21) {
 				gameCount.timberNumber = 2;

@@ -201,6 +201,8 @@ public class VillageTests : SceneTest
     public void TreeFellingRunsItsTimedSequence()
     {
         TimberEvent timber = Make<TimberEvent>();
+        // A second tree shares the event's clock, gameCount.
+        TimberEvent second = Make<TimberEvent>("second");
         GameNumber game = timber.gameCount;
         PlayerMove move = player.GetComponent<PlayerMove>();
         timber.timberPlane.SetActive(false);
@@ -219,7 +221,6 @@ public class VillageTests : SceneTest
         Frames(1, 0.5f);
         Assert.Equal(2f, game.timberNumber);
 
-        TimberEvent second = Make<TimberEvent>("second");
         second.timberPlane.SetActive(true);
         second.UITimberEvent();
         Assert.Equal((1, true), (second.showPlane, second.blueLight.activeSelf));
