@@ -46,8 +46,8 @@ public class Achievement : MonoBehaviour {
         timeH.text = hour.ToString("N0") + "时";
         timeD.text = day.ToString("N0") + "天";
 
-        // Seconds roll over into minutes at 59, not 60.
-        if (timeCount >= 59)
+        // Seconds roll over into minutes at 60.
+        if (timeCount >= 60)
         {
             timeCount = 0;
             min++;

@@ -156,7 +156,7 @@ public class NewSave : MonoBehaviour {
 		timeH.text = hour.ToString ("N0") + "时";
 		timeD.text = day.ToString ("N0") + "天";
 		// These checks run in order, so one frame can carry from seconds up to days.
-		if (timeCount >= 59.0f) {
+		if (timeCount >= 60.0f) {
 			timeCount = 0;
 			min ++;
 		}

@@ -175,11 +175,11 @@ public class VillageTests : SceneTest
     public void PlayClockCarriesAndGivesTheTwentyMinuteMedalOnce()
     {
         Achievement clock = Make<Achievement>();
-        (clock.timeCount, clock.min, clock.hour) = (58.95f, 19, 23);
+        (clock.timeCount, clock.min, clock.hour) = (59.95f, 19, 23);
         Frames(1);
-        Assert.Equal(("59秒", "19分", 0, 20, 0), (clock.timeS.text, clock.timeM.text, clock.timeCount, clock.min, clock.day));
+        Assert.Equal(("60秒", "19分", 0, 20, 0), (clock.timeS.text, clock.timeM.text, clock.timeCount, clock.min, clock.day));
         Assert.Equal((true, false, true, 1), (clock.achrievementA5.activeSelf, clock.achrievementB5.activeSelf, sound.isPlaying, clock.gameSave.achrievementCountE));
-        (clock.timeCount, clock.min) = (58.95f, 59);
+        (clock.timeCount, clock.min) = (59.95f, 59);
         sound.isPlaying = false;
         Frames(1);
         Assert.Equal((0, 0, 1, false), (clock.min, clock.hour, clock.day, sound.isPlaying));
