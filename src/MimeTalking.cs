@@ -63,7 +63,7 @@ public class MimeTalking : MonoBehaviour {
 				}
 			}
 
-			else if (Input.GetKeyDown(KeyCode.J) &&mimeNumber ==6){
+			else if (Input.GetKeyDown(KeyCode.J) &&mimeNumber ==6 && gameNumber.countF >= 2){
 				MimeTalk();
 				mimeTalkLabel.text="这是帮主带给我的补给？\n帮主大人现在还在挂念着我";
 				mimeNumber++;
@@ -140,7 +140,7 @@ public class MimeTalking : MonoBehaviour {
 			}
 		}
 		
-		else if (mimeNumber == 6){
+		else if (mimeNumber == 6 && gameNumber.countF >= 2){
 			MimeTalk();
 			mimeTalkLabel.text="这是帮主带给我的补给？\n帮主大人现在还在挂念着我";
 			gameNumber.countF-=2;

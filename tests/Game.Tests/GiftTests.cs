@@ -191,6 +191,10 @@ public class GiftTests : SceneTest
         mime.ninja.ninjaNumber = 2;
         Press(mime, KeyCode.J, 3);
         Assert.Equal((0, 3, 8), (game.countF, game.countE, mime.mimeNumber));
+        // The supplies spent on the way: he takes none and the step goes back.
+        (mime.mimeNumber, game.countF) = (6, 1);
+        Press(mime);
+        Assert.Equal((1, 5), (game.countF, mime.mimeNumber));
 
         (mime.mimeNumber, game.countF) = (4, 2);
         Times(3, mime.UIMimeTalk);
