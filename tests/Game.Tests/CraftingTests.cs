@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 40 to 42: crystals once, and crafting higher herbs up to each recipe's cap.</summary>
+/// <summary>Crystals once, and crafting higher herbs up to each recipe's cap.</summary>
 public class CraftingTests : SceneTest
 {
     [Fact]

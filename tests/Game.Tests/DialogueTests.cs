@@ -2,7 +2,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 28: the villagers who only talk, each by J and by the talk button.</summary>
+/// <summary>The villagers who only talk, each by J and by the talk button.</summary>
 public class DialogueTests : SceneTest
 {
     [Theory]

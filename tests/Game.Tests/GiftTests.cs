@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 29 to 32 and 34 to 37: the villagers who give, take back and reward.</summary>
+/// <summary>The villagers who give, take back and reward.</summary>
 public class GiftTests : SceneTest
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 10 to 15: the joystick and movement, the cameras, the map.</summary>
+/// <summary>The joystick and movement, the cameras, the map.</summary>
 public class PlayerTests : SceneTest
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 24 and 25: saving and loading the village, and the post-game scene.</summary>
+/// <summary>Saving and loading the village, and the post-game scene.</summary>
 public class SaveTests : SceneTest
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 9: the splash, the menus, the loading screen, music and endings.</summary>
+/// <summary>The splash, the menus, the loading screen, music and endings.</summary>
 public class ScenesTests : SceneTest
 {
     private static readonly Mesh[] looks = { new Mesh { name = "a" }, new Mesh { name = "b" }, new Mesh { name = "c" } };

@@ -2,7 +2,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 27, 43 and 44: the village chief, the samurai and the princess.</summary>
+/// <summary>The village chief, the samurai and the princess.</summary>
 public class StoryTests : SceneTest
 {
     [Fact]

@@ -2,7 +2,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 33, 38, 39: trades through the deal panel.</summary>
+/// <summary>Trades through the deal panel.</summary>
 public class TradeTests : SceneTest
 {
     [Theory]

@@ -2,7 +2,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 16 to 23 and 26: the village's interface, medals and the tree-felling event.</summary>
+/// <summary>The village's interface, medals and the tree-felling event.</summary>
 public class VillageTests : SceneTest
 {
     [Fact]
