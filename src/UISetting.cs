@@ -22,7 +22,6 @@ public class UISetting : MonoBehaviour
 	public GameObject bag;   
 	private float bagNumber;
 	private float settingNumber;
-	private float mapNumber;
 	public GameObject bagBag;    //背包
 	public GameObject getGet;    //抓药
 	public UILabel AAALabel;
@@ -63,7 +62,6 @@ public class UISetting : MonoBehaviour
 	public GameSave gameSave;
 	public ItemFlash itemFlash;
 
-	private int i;
 	public GameObject cameraCamera;
 	public AndroidTouh androidTouh;
 	public float cameraCount;
