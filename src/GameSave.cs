@@ -375,10 +375,9 @@ public class GameSave : MonoBehaviour
                 // Every child needs this component, or GetComponent returns null and the load
                 // stops here with an exception.
                 child.gameObject.GetComponent<GameCountA>().liveNumber = PlayerPrefs.GetInt("a1" + a1Count);
-                int a1Show2 = child.gameObject.GetComponent<GameCountA>().liveNumber;
                 // 0 means the pickup is still live and shown. Any other value hides it. A missing
                 // key reads as 0, so children added after a save appear.
-                if (a1Show2 == 0)
+                if (child.gameObject.GetComponent<GameCountA>().liveNumber == 0)
                 {
                     child.gameObject.SetActive(true);
                 }
@@ -391,8 +390,7 @@ public class GameSave : MonoBehaviour
             {
                 b1Count++;
                 child.gameObject.GetComponent<GameCountB>().liveNumber = PlayerPrefs.GetInt("b1" + b1Count);
-                int b1Show2 = child.gameObject.GetComponent<GameCountB>().liveNumber;
-                if (b1Show2 == 0)
+                if (child.gameObject.GetComponent<GameCountB>().liveNumber == 0)
                 {
                     child.gameObject.SetActive(true);
                 }
@@ -405,8 +403,7 @@ public class GameSave : MonoBehaviour
             {
                 d1Count++;
                 child.gameObject.GetComponent<GameCountD>().liveNumber = PlayerPrefs.GetInt("d1" + d1Count);
-                int d1Show2 = child.gameObject.GetComponent<GameCountD>().liveNumber;
-                if (d1Show2 == 0)
+                if (child.gameObject.GetComponent<GameCountD>().liveNumber == 0)
                 {
                     child.gameObject.SetActive(true);
                 }
@@ -419,8 +416,7 @@ public class GameSave : MonoBehaviour
             {
                 f1Count++;
                 child.gameObject.GetComponent<GameCountF>().liveNumber = PlayerPrefs.GetInt("f1" + f1Count);
-                int f1Show2 = child.gameObject.GetComponent<GameCountF>().liveNumber;
-                if (f1Show2 == 0)
+                if (child.gameObject.GetComponent<GameCountF>().liveNumber == 0)
                 {
                     child.gameObject.SetActive(true);
                 }
@@ -435,8 +431,7 @@ public class GameSave : MonoBehaviour
             {
                 light1Count++;
                 child.gameObject.GetComponent<GameCount>().liveNumber = PlayerPrefs.GetInt("light1" + light1Count);
-                int light1Show2 = child.gameObject.GetComponent<GameCount>().liveNumber;
-                if (light1Show2 == 0)
+                if (child.gameObject.GetComponent<GameCount>().liveNumber == 0)
                 {
                     child.gameObject.SetActive(true);
                 }
@@ -452,8 +447,7 @@ public class GameSave : MonoBehaviour
             {
                 a2Count++;
                 child.gameObject.GetComponent<GameCountA>().liveNumber = PlayerPrefs.GetInt("a2" + a2Count);
-                int a2Show2 = child.gameObject.GetComponent<GameCountA>().liveNumber;
-                if (a2Show2 == 0)
+                if (child.gameObject.GetComponent<GameCountA>().liveNumber == 0)
                 {
                     child.gameObject.SetActive(true);
                 }
@@ -466,8 +460,7 @@ public class GameSave : MonoBehaviour
             {
                 b2Count++;
                 child.gameObject.GetComponent<GameCountB>().liveNumber = PlayerPrefs.GetInt("b2" + b2Count);
-                int b2Show2 = child.gameObject.GetComponent<GameCountB>().liveNumber;
-                if (b2Show2 == 0)
+                if (child.gameObject.GetComponent<GameCountB>().liveNumber == 0)
                 {
                     child.gameObject.SetActive(true);
                 }
@@ -480,8 +473,7 @@ public class GameSave : MonoBehaviour
             {
                 d2Count++;
                 child.gameObject.GetComponent<GameCountD>().liveNumber = PlayerPrefs.GetInt("d2" + d2Count);
-                int d2Show2 = child.gameObject.GetComponent<GameCountD>().liveNumber;
-                if (d2Show2 == 0)
+                if (child.gameObject.GetComponent<GameCountD>().liveNumber == 0)
                 {
                     child.gameObject.SetActive(true);
                 }
@@ -494,8 +486,7 @@ public class GameSave : MonoBehaviour
             {
                 f2Count++;
                 child.gameObject.GetComponent<GameCountF>().liveNumber = PlayerPrefs.GetInt("f2" + f2Count);
-                int f2Show2 = child.gameObject.GetComponent<GameCountF>().liveNumber;
-                if (f2Show2 == 0)
+                if (child.gameObject.GetComponent<GameCountF>().liveNumber == 0)
                 {
                     child.gameObject.SetActive(true);
                 }
@@ -508,8 +499,7 @@ public class GameSave : MonoBehaviour
             {
                 light2Count++;
                 child.gameObject.GetComponent<GameCount>().liveNumber = PlayerPrefs.GetInt("light2" + light2Count);
-                int light2Show2 = child.gameObject.GetComponent<GameCount>().liveNumber;
-                if (light2Show2 == 0)
+                if (child.gameObject.GetComponent<GameCount>().liveNumber == 0)
                 {
                     child.gameObject.SetActive(true);
                 }
