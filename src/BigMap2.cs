@@ -56,13 +56,13 @@ public class BigMap2 : MonoBehaviour {
             //放大因子， 一个像素按 0.01倍来算(100可调整)
             float scaleFactor = offset / 100f;
             Vector3 localScale = transform.localScale;
-            Vector3 scaleFactor2 = new Vector3(localScale.x + scaleFactor,
+            Vector3 newScale = new Vector3(localScale.x + scaleFactor,
              localScale.y + scaleFactor, localScale.z + scaleFactor);
 
             // Scale cannot shrink to 0.3 or below on any axis, but it has no upper limit.
-            if (scaleFactor2.x > 0.3f && scaleFactor2.y > 0.3f && scaleFactor2.z > 0.3f)
+            if (newScale.x > 0.3f && newScale.y > 0.3f && newScale.z > 0.3f)
             {
-                transform.localScale = scaleFactor2;
+                transform.localScale = newScale;
             }
 
             // Each frame compares with the frame before it.

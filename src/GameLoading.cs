@@ -59,15 +59,15 @@ public class GameLoading : MonoBehaviour {
 				// Update runs before the coroutine starts the load; do nothing until then.
 				if (async == null) 
 						return;
-				uint temp;
+				uint targetProcess;
 
 
 				// With activation held, progress stops at 0.9, so that value counts as fully
 				// loaded.
 				if (async.progress < 0.9f) {
-						temp = (uint)(async.progress * 100);
+						targetProcess = (uint)(async.progress * 100);
 				} else {
-						temp = 100;
+						targetProcess = 100;
 
 						// Once loaded, the four labels show one per second.
 						loadTimeCount+=Time.deltaTime;
@@ -87,7 +87,7 @@ public class GameLoading : MonoBehaviour {
 				}
 		// The bar climbs one percent per frame toward the real value, so 100 takes at least 100
 		// frames.
-		if (nowprocess < temp) {
+		if (nowprocess < targetProcess) {
 			nowprocess++;
 			
 		}
